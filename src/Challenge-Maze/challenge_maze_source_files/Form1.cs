@@ -1,0 +1,518 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+ 
+namespace Challenge_Maze
+{
+    public partial class Form1 : Form
+    {
+        private static int GetTime_FromCutscenePart(string part, int index)
+        {
+            int time;
+            try
+            {
+                time = Convert.ToInt32(Convert.ToDouble(part.Split('~')[index])) *
+                       GetInt_TimeFactor(pttGeneral, idgTmeGeneral);
+            }
+            catch (Exception)
+            {
+                List<object[]> lstObjErrMessages = new List<object[]>();
+                lstObjErrMessages.Add(new object[] {errContactWebsite, true});
+                lstObjErrMessages.Add(new object[] {errCutSceneTimeName, true});
+                lstObjErrMessages.Add(new object[] {errCutSceneTime, true});
+                lstObjErrMessages.Add(new object[] {part, true});
+                lstObjErrMessages.Add(new object[] {errCutSceneTimeMiddle, true});
+                lstObjErrMessages.Add(new object[] {(index + 1).ToString(CultureInfo.InvariantCulture), true});
+                lstObjErrMessages.Add(new object[] {errCutSceneTimeLast, false});
+
+                ErrMessageBox(lstObjErrMessages, true);
+                Environment.Exit(0);
+                time = 10;
+            }
+
+            return time;
+        }
+
+        private static int GetInt(string lineEntry)
+        {
+            if (lineEntry == "")
+            {
+                return 0;
+            }
+
+            return Convert.ToInt16(lineEntry);
+        }
+
+        private static int GetInt32(string lineEntry)
+        {
+            if (lineEntry == "")
+            {
+                return 0;
+            }
+
+            return Convert.ToInt32(lineEntry);
+        }
+
+        private static string GetArryEntry(string[] arry, int idx, string ptt)
+        {
+            string entryAsString;
+            try
+            {
+                entryAsString = arry[idx - 1];
+            }
+            catch (Exception)
+            {
+                List<object[]> lstObjErrMessages = new List<object[]>();
+                lstObjErrMessages.Add(new object[] {errContactWebsite, true});
+                lstObjErrMessages.Add(new object[] {errArryEntryName, true});
+                lstObjErrMessages.Add(new object[] {errArryEntry, true});
+                lstObjErrMessages.Add(new object[] {PathTrim(ptt, "Data"), true});
+                lstObjErrMessages.Add(new object[] {errArryEntryMiddle, true});
+                lstObjErrMessages.Add(new object[] {idx.ToString(CultureInfo.InvariantCulture), true});
+                lstObjErrMessages.Add(new object[] {errArrySecondFromLast, true});
+                lstObjErrMessages.Add(new object[] {errArryEnd, false});
+
+                ErrMessageBox(lstObjErrMessages, true);
+                Environment.Exit(0);
+                entryAsString = "";
+            }
+
+            return entryAsString;
+        }
+
+        private string GetStr_PttRoomOther(int roomNum)
+        {
+            string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
+                         GetStr_wZeroes(lengthOfNumForTxt, roomNum) + txtExt;
+            return ptt;
+        }
+
+        private string GetStr_PttRoom()
+        {
+            int roomNum = Get1DInt(GetStr_PttPlayer(), 8);
+            string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
+                         GetStr_wZeroes(lengthOfNumForTxt, roomNum) + txtExt;
+            return ptt;
+        }
+
+        private string GetStr_PttRoomAdjoined(string adjoinedDirection)
+        {
+            int idp = 0;
+            if (adjoinedDirection.ToUpper() == north.ToUpper())
+            {
+                idp = idrNorthAdjoined;
+            }
+
+            if (adjoinedDirection.ToUpper() == east.ToUpper())
+            {
+                idp = idrEastAdjoined;
+            }
+
+            if (adjoinedDirection.ToUpper() == west.ToUpper())
+            {
+                idp = idrWestAdjoined;
+            }
+
+            if (adjoinedDirection.ToUpper() == south.ToUpper())
+            {
+                idp = idrSouthAdjoined;
+            }
+
+            return ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
+                   GetStr_wZeroes(lengthOfNumForTxt, Get1DInt(GetStr_PttRoom(), idp)) + txtExt;
+        }
+
+        private static string GetStr_PttPlayer()
+        {
+            string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + txtExt;
+            return ptt;
+        }
+
+        private string GetStr_PttChallenger(string name)
+        {
+            return ptdChallengers + "\\" + name + "\\" + name + txtExt;
+        }
+
+        private void MakeBtnsTitle()
+        {
+            Button btnNewGame = new Button();
+            btnNewGame.Font = GetFont(idlBtn, pttLayout);
+            btnNewGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnNewGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnNewGame.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnNewGame.Name = "btnTitleNewGame";
+            btnNewGame.TabStop = false;
+            btnNewGame.Text = Get1D(pttLayout, idlTitleButtonNewGame);
+            btnNewGame.UseVisualStyleBackColor = false;
+            btnNewGame.AutoEllipsis = false;
+            btnNewGame.AutoSize = true;
+            btnNewGame.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnNewGame.FlatStyle = FlatStyle.Flat;
+            btnNewGame.Click += btn_NewGame_Click;
+            Controls.Add(btnNewGame);
+            Button btnContinueGame = new Button();
+            btnContinueGame.Font = GetFont(idlBtn, pttLayout);
+            btnContinueGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnContinueGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnContinueGame.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnContinueGame.Name = "btnTitleContinueGame";
+            btnContinueGame.TabStop = false;
+            btnContinueGame.Text = Get1D(pttLayout, idlTitleButtonLoadGame);
+            btnContinueGame.UseVisualStyleBackColor = false;
+            btnContinueGame.AutoEllipsis = false;
+            btnContinueGame.AutoSize = true;
+            btnContinueGame.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnContinueGame.FlatStyle = FlatStyle.Flat;
+            btnContinueGame.Click += btn_LoadGame_Click;
+            Controls.Add(btnContinueGame);
+            int width = btnContinueGame.Width + btnNewGame.Width + Get1DInt(pttLayout, idlHSpace);
+            btnNewGame.Location = new Point(Calc.CenterX(width, Width), pBxRoom.Bottom + 60);
+            btnContinueGame.Location = new Point(btnNewGame.Right, btnNewGame.Top);
+        }
+
+        private void MakeBtnContinue()
+        {
+            Button btnContinue = new Button();
+            btnContinue.Font = GetFont(idlBtn, pttLayout);
+            btnContinue.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnContinue.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnContinue.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnContinue.Name = "btnContinue";
+            btnContinue.TabIndex = 32;
+            btnContinue.TabStop = false;
+            btnContinue.Text = Get1D(pttLayout, idlBtnContinue);
+            btnContinue.UseVisualStyleBackColor = false;
+            btnContinue.AutoEllipsis = false;
+            btnContinue.AutoSize = true;
+            btnContinue.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnContinue.FlatStyle = FlatStyle.Flat;
+            btnContinue.Click += btn_Continue_Click;
+            Controls.Add(btnContinue);
+            int x = Calc.LowerNumber(pBxRoom.Right - btnContinue.Width - Get1DInt(pttLayout, idlHSpace) - 3,
+                ClientSize.Width - btnContinue.Width - Get1DInt(pttLayout, idlHSpace) - 58);
+            btnContinue.Location = new Point(x, pBxRoom.Bottom + 140 - btnContinue.Height / 2);
+        }
+
+        private void MakeGameSavePrompt()
+        {
+            Label lblSave1st = new Label();
+            lblSave1st.Font = GetFont(idlLbl, pttLayout);
+            lblSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
+            lblSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblSave1st.AutoSize = true;
+            lblSave1st.Name = "lblSave1st";
+            lblSave1st.Text = Get1D(pttLayout, idlLblSave1st);
+            Controls.Add(lblSave1st);
+            Button btnSave1st = new Button();
+            btnSave1st.Font = GetFont(idlBtn, pttLayout);
+            btnSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnSave1st.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnSave1st.Name = "btnSave1st";
+            btnSave1st.TabIndex = 1;
+            btnSave1st.TabStop = false;
+            btnSave1st.Text = Get1D(pttLayout, idlBtnSave1st);
+            btnSave1st.UseVisualStyleBackColor = false;
+            btnSave1st.AutoEllipsis = false;
+            btnSave1st.AutoSize = true;
+            btnSave1st.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnSave1st.FlatStyle = FlatStyle.Flat;
+            btnSave1st.Click += btn_Save1st_Click;
+            Controls.Add(btnSave1st);
+            Label lblGameEndNow = new Label();
+            lblGameEndNow.Font = GetFont(idlLbl, pttLayout);
+            lblGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
+            lblGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblGameEndNow.AutoSize = true;
+            lblGameEndNow.Name = "lblGameEndNow";
+            lblGameEndNow.Text = Get1D(pttLayout, idlLblGameEndNow);
+            Controls.Add(lblGameEndNow);
+            Button btnGameEndNow = new Button();
+            btnGameEndNow.Font = GetFont(idlBtn, pttLayout);
+            btnGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnGameEndNow.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnGameEndNow.Name = "btnGameEndNow";
+            btnGameEndNow.TabIndex = 2;
+            btnGameEndNow.TabStop = false;
+            btnGameEndNow.Text = Get1D(pttLayout, idlBtnEndGameNow);
+            btnGameEndNow.UseVisualStyleBackColor = false;
+            btnGameEndNow.AutoEllipsis = false;
+            btnGameEndNow.AutoSize = true;
+            btnGameEndNow.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnGameEndNow.FlatStyle = FlatStyle.Flat;
+            btnGameEndNow.Click += btn_GameEndNow_Click;
+            Controls.Add(btnGameEndNow);
+            int width = lblSave1st.Width + btnSave1st.Width + lblGameEndNow.Width + btnGameEndNow.Width +
+                        Get1DInt(pttLayout, idlHSpace) * 10;
+            lblSave1st.Location = new Point(Calc.CenterX(width, Width),
+                pBxRoom.Top - 25 + Calc.CenterY(lblSave1st.Height, 0));
+            btnSave1st.Location = new Point(lblSave1st.Right + Get1DInt(pttLayout, idlHSpace),
+                lblSave1st.Top + Calc.CenterY(btnSave1st.Height, lblSave1st.Height));
+            lblGameEndNow.Location = new Point(btnSave1st.Right + Get1DInt(pttLayout, idlHSpace) * 6,
+                btnSave1st.Top + Calc.CenterY(lblGameEndNow.Height, btnSave1st.Height));
+            btnGameEndNow.Location = new Point(lblGameEndNow.Right + Get1DInt(pttLayout, idlHSpace),
+                lblGameEndNow.Top + Calc.CenterY(btnGameEndNow.Height, lblGameEndNow.Height));
+        }
+
+        private void MakePlayerFilesStart()
+        {
+            int x = 0;
+            foreach (TextBox txtPlayerName in Controls.OfType<TextBox>())
+            {
+                if (txtPlayerName.Name.Contains("Name"))
+                {
+                    if (txtPlayerName.Text != "")
+                    {
+                        foreach (ComboBox cboBox in Controls.OfType<ComboBox>())
+                        {
+                            if (cboBox.Name ==
+                                "cmBxChallengeLevel" + (x + 1).ToString(CultureInfo.InvariantCulture))
+                            {
+                                if (cboBox.Text != "")
+                                {
+                                    Write1D(17, cboBox.Text, pttDefaultPlayer);
+                                }
+                            }
+                        }
+
+                        Write1D(2, txtPlayerName.Text, pttDefaultPlayer);
+                        WriteFileAllLines(
+                            ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, x + 1) + txtExt,
+                            ReadFileAllLines(pttDefaultPlayer));
+                    }
+
+                    x++;
+                }
+            }
+
+            Write1D(2, "", pttDefaultPlayer);
+            Write1D(17, "1", pttDefaultPlayer);
+            FileInfo[] fileInfArryPlayers = GetFileInfo(ptdGameState);
+            foreach (FileInfo player in fileInfArryPlayers)
+            {
+                totalPlayersNum++;
+                Directory.CreateDirectory(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0]);
+                FileInfo[] fileInfArryRoom = GetFileInfo(ptdMazes + "\\" + globalMazeType);
+                foreach (FileInfo room in fileInfArryRoom)
+                {
+                    Copy.CpyFile(room.FullName, ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\" + room.Name, true);
+                }
+
+                Directory.CreateDirectory(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior");
+                AssignSecretPaths();
+                File.Copy(pttSecretsSource,
+                    ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\Secrets.txt");
+                File.Copy(pttSecretsRecoveredSource,
+                    ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\" +
+                    _secretsRecovered + txtExt);
+            }
+
+            MakeDirectoryContents(ptdMazes + "\\" + globalMazeType + "\\" + "Persistent Info", ptdPersistentInfo);
+        }
+
+        private void MakePlayerSelect()
+        {
+            Label lblTurn = new Label();
+            lblTurn.Font = GetFont(idlLbl, pttLayout);
+            lblTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
+            lblTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblTurn.AutoSize = true;
+            lblTurn.Name = "lblTurn";
+            lblTurn.Text = Get1D(pttLayout, idlLblPrefixCurrentPlayer) + " " +
+                           currentPlayerNum.ToString(CultureInfo.InvariantCulture) + " " +
+                           Get1D(pttLayout, idlLblTurnTextSeparator) + " " +
+                           Get1D(GetStr_PttPlayer(), 2);
+            Controls.Add(lblTurn);
+            GroupBox gBxTurn = new GroupBox();
+            gBxTurn.Font = GetFont(idlGrp, pttLayout);
+            gBxTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 3, idlGrp);
+            gBxTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 2, idlGrp);
+            gBxTurn.Name = "gBxTurn";
+            gBxTurn.TabIndex = 1;
+            gBxTurn.TabStop = false;
+            gBxTurn.Text = "";
+            Controls.Add(gBxTurn);
+            Button btnTurn = new Button();
+            btnTurn.Font = GetFont(idlBtn, pttLayout);
+            btnTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnTurn.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnTurn.Name = "btnTurn";
+            btnTurn.TabStop = false;
+            btnTurn.Text = Get1D(pttLayout, idlBtnTurn);
+            btnTurn.UseVisualStyleBackColor = false;
+            btnTurn.AutoEllipsis = false;
+            btnTurn.AutoSize = true;
+            btnTurn.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnTurn.FlatStyle = FlatStyle.Flat;
+            btnTurn.Click += btn_Turn_Click;
+            Controls.Add(btnTurn);
+            int posXRBtn = idpassSceneLockedOpen;
+            for (int x = 1; x <= totalPlayersNum; x++)
+            {
+                RadioButton rBtTurn = new RadioButton();
+                rBtTurn.Name = "rBtTurn" + x.ToString(CultureInfo.InvariantCulture);
+                rBtTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 3, idlGrp);
+                rBtTurn.TabIndex = 0;
+                rBtTurn.TabStop = true;
+                rBtTurn.Text = x.ToString(CultureInfo.InvariantCulture);
+                rBtTurn.AutoSize = true;
+                rBtTurn.AutoEllipsis = false;
+                rBtTurn.UseVisualStyleBackColor = true;
+                Controls.Add(rBtTurn);
+                gBxTurn.Controls.Add(rBtTurn);
+                gBxTurn.Width = rBtTurn.Width * x + 35;
+                gBxTurn.Height = rBtTurn.Height + 23;
+                rBtTurn.Location = new Point(posXRBtn, 18);
+                posXRBtn += rBtTurn.Width;
+            }
+
+            int width = lblTurn.Width + gBxTurn.Width + btnTurn.Width;
+            lblTurn.Location = new Point(Calc.CenterX(width, Width),
+                pBxRoom.Top - 25 + Calc.CenterY(lblTurn.Height, 0));
+            gBxTurn.Location = new Point(lblTurn.Right + Get1DInt(pttLayout, idlHSpace),
+                lblTurn.Top - 6 + Calc.CenterY(gBxTurn.Height, lblTurn.Height));
+            btnTurn.Location = new Point(gBxTurn.Right + Get1DInt(pttLayout, idlHSpace),
+                lblTurn.Top + Calc.CenterY(btnTurn.Height, lblTurn.Height) + 1);
+        }
+
+        private void MakeGameLoad()
+        {
+            Label lblLoad = new Label();
+            lblLoad.Font = GetFont(idlLbl, pttLayout);
+            lblLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
+            lblLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblLoad.AutoSize = true;
+            lblLoad.Name = "lblLoad";
+            lblLoad.Text = Get1D(pttLayout, idlLblSaveGame);
+            Controls.Add(lblLoad);
+            TextBox tBxLoad = new TextBox();
+            tBxLoad.Font = GetFont(idlBox, pttLayout);
+            tBxLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox);
+            tBxLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox);
+            tBxLoad.Name = "tBxLoad";
+            tBxLoad.Width = Get1DInt(pttLayout, idlBoxPassWidth);
+            tBxLoad.MaxLength = 25;
+            tBxLoad.TabIndex = 1;
+            tBxLoad.PasswordChar = Get1DChar(pttLayout, idlpasswordChar);
+            Controls.Add(tBxLoad);
+            Button btnLoad = new Button();
+            btnLoad.Font = GetFont(idlBtn, pttLayout);
+            btnLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            btnLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnLoad.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
+            btnLoad.Name = "btnLoad";
+            btnLoad.TabStop = false;
+            btnLoad.Text = Get1D(pttLayout, idlBtnLoad);
+            btnLoad.UseVisualStyleBackColor = false;
+            btnLoad.AutoEllipsis = false;
+            btnLoad.AutoSize = true;
+            btnLoad.AutoSizeMode = AutoSizeMode.GrowOnly;
+            btnLoad.FlatStyle = FlatStyle.Flat;
+            btnLoad.TabIndex = 2;
+            btnLoad.Click += btn_Load_Click;
+            Controls.Add(btnLoad);
+            lblLoad.Location = new Point(Calc.CenterX(lblLoad.Width, Width), pBxRoom.Bottom + 33);
+            tBxLoad.Location = new Point(
+                Calc.CenterX(tBxLoad.Width + Get1DInt(pttLayout, idlHSpace) + btnLoad.Width, Width), lblLoad.Bottom + 25);
+            btnLoad.Location = new Point(tBxLoad.Right + Get1DInt(pttLayout, idlHSpace),
+                tBxLoad.Top + Calc.CenterY(btnLoad.Height, tBxLoad.Height));
+            tBxLoad.Focus();
+            tBxLoad.Refresh();
+        }
+
+        // **************CONSTANTS***********  
+        private const int idpassSceneLockedOpen = 20;
+        private const string txtExt = ".txt";
+        private const string north = "North";
+        private const string south = "South";
+        private const string east = "East";
+        private const string west = "West";
+
+        //Start_Mazes_Main_Errors********************
+        //start GetArryEntry---------
+        private const string errContactWebsite =
+            "AFTER READING THIS \"ERROR WINDOW\" YOU CAN VISIT THE HELP WEBSITE BY 'RIGHT-CLICKING' ANYWHERE ON THE \"GAME WINDOW\".\n" +
+            "(Restart the game if it exits and then you can Right-Cick.  The site will launch in your browswer.  You can directly visit the site at: www.game-help.example)";
+
+        private const string errArryEntryName = "ERROR NAME: TEXT BEYOND THE FILE";
+        private const string errArryEntry = "The game is looking in the following text file for an entry:";
+
+        private const string errArryEntryMiddle =
+            "However, the line number of the entry for which the game is looking seems to be beyond the limits of the text file.\n\n" +
+            "The line number the game is trying to access is...";
+
+        private const string errArrySecondFromLast =
+            "This error may be because some lines have been left out of a textfile used in this maze, or it may be because this latest version of the Challenge Maze software now has additional working entries in the textfile.\n\n" +
+            "If this is becasue there are now additional entries, the textfile can simply be modified by adding lines in the proper location of the textfile.\n\n" +
+            "For an example of the complete format for each textfile's entries, look at the textfiles that were included in the \"challengemaze.zip\" file when this version of the Challenge Maze Software was downloaded.";
+
+        private const string errArryEnd =
+            "The game cannot recover from this error and the program will now exit.";
+
+        //end GetArryEntry-----
+        //start GetTime_FromCutscenePart--
+        private const string errCutSceneTimeName = "ERROR NAME: CUTSCENE TIME";
+        private const string errCutSceneTime = "Program is trying to get a number from this text...";
+
+        private const string errCutSceneTimeMiddle =
+            "... but has failed.  The game is trying to look at a spot in this" +
+            "text at part number...";
+
+        private const string errCutSceneTimeLast =
+            "... of each part separated by a \"~\", and cannot find only usable characters." +
+            "  The game is trying to show a CUTSCENE from a text entry that has been entered in a text file.\n\n" +
+            "The game cannot recover from this error and the program will now exit.";
+
+        //end GetTime_FromCutscenePart-----
+        //End_Mazes_Main_Errors**************
+        // **************VARIABLES***************
+        private static string pttGeneral;
+        private static string pttDefaultPlayer;
+        private static string pttLayout;
+        private static int lengthOfNumForTxt;
+        private static int idgTmeGeneral;
+        private static int idrNorthAdjoined;
+        private static int idrSouthAdjoined;
+        private static int idrEastAdjoined;
+        private static int idrWestAdjoined;
+        private static string ptdGameState;
+        private static string ptdChallengers;
+        private static string ptdMazes;
+        private static string ptdPersistentInfo;
+        private static string pttSecretsSource;
+        private static string pttSecretsRecoveredSource;
+        private static int idlTitleButtonNewGame;
+        private static int idlTitleButtonLoadGame;
+        private static int idlBtnContinue;
+        private static int idlBtnTurn;
+        private static int idlBtnLoad;
+        private static int idlBtnSave1st;
+        private static int idlBtnEndGameNow;
+        private static int idlLblSave1st;
+        private static int idlLblGameEndNow;
+        private static int idlLblPrefixCurrentPlayer;
+        private static int idlLblSaveGame;
+        private static int idlpasswordChar;
+        private static int idlLblTurnTextSeparator;
+        private static int idlLbl;
+        private static int idlBox;
+        private static int idlBtn;
+        private static int idlGrp;
+        private static int idlBtnPadding;
+        private static int idlBoxPassWidth;
+        private static int idlHSpace;
+        public static string globalMazeType;
+
+        private PictureBox pBxRoom;
+
+        public static readonly string _secretsRecovered;
+        private static int currentPlayerNum;
+        private static int totalPlayersNum;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Challenge_Maze
+{
+    partial class Form1
+    {
+        [DllImport("user32")]
+        private static extern bool AppendMenu(IntPtr hMenu, int uFlags,
+                                               int uIDNewItem, string lpNewItem);
+        [DllImport("user32")]
+        private static extern IntPtr GetSystemMenu(IntPtr hWin, bool isRevert);
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+
+            // The Help link - To have more than one menu item, change items passed into the AppendMenu.
+            IntPtr sysMenu = GetSystemMenu(Handle, false);
+            AppendMenu(sysMenu, 0x00000800, 0, string.Empty);
+            AppendMenu(sysMenu, 0x00000000, 1, "Launch &Help Site");
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Challenge_Maze
+{
+    partial class Form1 
+    {
+        private void ShowAnim(PictureBox pBx, string ptdAnim, Image[] imgArry)
+        {
+            string meta  = ptdAnim + "\\Animation Details.txt";
+            int frameTime = Get1DInt(meta, 2);
+            int frameNum = Get1DInt(meta, 5);
+            string pre = Get1D(meta, 8);
+            string post = Get1D(meta, 11);
+            Image preFrm = Properties.Resources.clear;
+            if(pre.ToUpper() != "".ToUpper()){
+                preFrm = GetImg(ptdData + "\\" + pre);}
+            for (int i = 0;i < frameNum; i++){
+                ShowAnim_Core(pBx, imgArry, frameTime);}
+            if(pre.ToUpper() != "".ToUpper()){
+                ShowImage(pBx, preFrm);
+                Wait(frameTime);}
+            if(post.ToUpper() == yes.ToUpper()){
+                ShowImageClear(pBx);}
+        }
+
+        private void ShowAnim_Core(PictureBox pBx, Image[] animArry, int frameTime)
+        {
+            foreach(Image frame in animArry){
+                ShowImage(pBx, frame);
+                Thread.Sleep(frameTime);}
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Drawing;
+
+namespace Challenge_Maze
+{
+    partial class Form1
+    {
+        private void ChalkboardAppearanceNormal()
+        {
+            lblChalkboard.Font = GetFont(idmgFontCbd, pttMazeGeneral);
+            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), 3, idlLbl);
+            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), 2, idlLbl);
+        }
+
+        private void ChalkboardAppearanceMathOperations()
+        {
+            lblChalkboard.Font = GetFont(idmgFontCbdMath, pttMazeGeneral);
+            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), 3, idlLbl);
+            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), 2, idlLbl);
+        }
+    }
+}

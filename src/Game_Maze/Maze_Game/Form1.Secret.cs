@@ -1,0 +1,911 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Challenge_Maze
+{
+	public partial class Form1
+    {
+
+        // Methods
+
+
+        private void SceneChest_TypeTotal(int chestContentTypeAmt, int chestContentsPoints)
+        {
+            PlaySoundEntry(
+                startDelayInMilliseconds_: 0,
+                pathI: ptdData + @"\" + Get1D(pttI: pttScoring, idx: idsSndCbdMathOperationPoints),
+                fileName: Get1D(pttI: pttScoring, idx: idsSndCbdMathOperationPoints));
+
+            double iHoldTimeInSeconds = Get1DTimeFactored(pttI: pttScoring, idsTmeCbdScoreFactor);
+
+            Chalkboard(
+                timeInSeconds_: iHoldTimeInSeconds, 
+                text: Get1D(pttI: pttScoring, idsCbdScore_) +
+                                AddCommas(GetInt32_Score().ToString(
+                                    provider: System.Globalization.CultureInfo.InvariantCulture)) +
+                                plus +
+                                AddCommas(Convert.ToString(value: chestContentsPoints * chestContentTypeAmt,
+                                    provider: System.Globalization.CultureInfo.InvariantCulture)) +
+                                equals +
+                                AddCommas(Convert.ToString(value: GetInt32_Score() + chestContentsPoints * chestContentTypeAmt, 
+                                    provider: System.Globalization.CultureInfo.InvariantCulture)));
+        }
+        private void ClearChestContents(string chestSpot)
+        {
+            string ptdPlayer = Get1D(pttI: GetStr_PttPlayer(), idx: 11);
+
+            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+                chestSpot.ToUpper() == north.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearLeft);
+            }
+            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+                chestSpot.ToUpper() == east.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearRight);
+            }
+            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+                chestSpot.ToUpper() == south.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontRight);
+            }
+            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+                chestSpot.ToUpper() == west.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontLeft);
+            }
+
+            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+                chestSpot.ToUpper() == north.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontLeft);
+            }
+            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+                chestSpot.ToUpper() == east.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearLeft);
+            }
+            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+                chestSpot.ToUpper() == south.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearRight);
+            }
+            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+                chestSpot.ToUpper() == west.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontRight);
+            }
+
+            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+                chestSpot.ToUpper() == north.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontRight);
+            }
+            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+                chestSpot.ToUpper() == east.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontLeft);
+            }
+            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+                chestSpot.ToUpper() == south.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearLeft);
+            }
+            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+                chestSpot.ToUpper() == west.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearRight);
+            }
+
+            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+                chestSpot.ToUpper() == north.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearRight);
+            }
+            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+                chestSpot.ToUpper() == east.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontRight);
+            }
+            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+                chestSpot.ToUpper() == south.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsFrontLeft);
+            }
+            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+                chestSpot.ToUpper() == west.ToUpper())
+            {
+                ShowImageClear(pBxChestContentsRearLeft);
+            }
+        }
+
+        private static void WriteScore(string pttPlayer, int points)
+        {
+            double dblScore = Convert.ToDouble(Get1D(pttI: pttPlayer, idx: currentScore));
+
+            int intScoreWP = Convert.ToInt16(Calc.Addition(mainVal: dblScore, factor: points));
+
+            Write1D(rowSubscript: currentScore,
+                stringToWrite: intScoreWP.ToString(provider: System.Globalization.CultureInfo.InvariantCulture),
+                pttWriteTo: pttPlayer);
+        }
+        private void CheckIfFoundRoom(string pttRoom, string pttPlayer)
+        {
+            if (Get1D(pttI: pttPlayer, idx: currentIsInRoom) == "1")
+            {
+                if (Get1D(pttI: pttRoom, idx: idrVisitedStatus).ToUpper() == no.ToUpper() ||
+                    Get1D(pttI: pttRoom, idx: idrVisitedStatus) == "")
+                {
+                    SolveOff();
+
+                    PlaySoundEntry(
+                        startDelayInMilliseconds_: Get1DTimeFactored(
+                            pttI: pttRoom, 
+                            idx: idrTmeFoundSound), 
+                        pathI: ptdData + @"\" + Get1D(
+                            pttI: pttRoom, 
+                            idx: idrFoundSound), 
+                        fileName: Get1D(
+                            pttI: pttRoom, 
+                            idx: idrFoundSound));
+
+                    Chalkboard_RoomPoints();
+
+                    WriteScore(pttPlayer: pttPlayer, points: GetInt_RoomPoints());
+
+                    Write1D(
+                        rowSubscript: idrVisitedStatus, 
+                        stringToWrite: yes, 
+                        pttWriteTo: pttRoom);
+
+                    ChalkboardClear();
+                }
+            }
+        }
+
+        private void ShowAnimPassage(string passageType, string passageWall, string animType)
+        {
+            string ptd = ptdPassages + @"\" + passageType + @"\" + animType + @"\" + animType + @" " + passageWall;
+
+            string[] imagePaths = GetAnimPaths(ptd);
+
+            var imgs = GetImgArry(
+                pathsOfImagesWithTickMarksToLocationsLikeThis: imagePaths);
+
+            PictureBox pBx = new PictureBox();
+
+            if (passageWall == left) { pBx = pBxPassageLeft; }
+            if (passageWall == right) { pBx = pBxPassageRight; }
+            if (passageWall == back) { pBx = pBxPassageBack; }
+
+            ShowAnim(
+                pBx: pBx, 
+                ptdPathToAnim: ptd,
+                animImgArry: imgs);
+        }
+
+        private void OpenPassage (string directional, string hiddenOrClosed)
+        {
+            string playerDir = Get1D(pttI: GetStr_PttPlayer(), idx: 11);
+
+            string room = GetStr_PttRoom();
+
+            int ndxPassageType = GetInt_passageTypeIndex(directional: directional);
+
+            string TypeOfPassageToOpen = Get1D(pttI: room, idx: ndxPassageType);
+
+
+            if (playerDir.ToUpper() == north.ToUpper() && directional.ToUpper() == north.ToUpper() ||
+                playerDir.ToUpper() == east.ToUpper() && directional.ToUpper() == east.ToUpper() ||
+                playerDir.ToUpper() == west.ToUpper() && directional.ToUpper() == west.ToUpper() ||
+                playerDir.ToUpper() == south.ToUpper() && directional.ToUpper() == south.ToUpper())
+            {
+                OpenPassageCore(hiddenOrClosed,
+                    TypeOfPassageToOpen,
+                    back);
+            }
+            if (playerDir.ToUpper() == north.ToUpper() && directional.ToUpper() == east.ToUpper() ||
+                playerDir.ToUpper() == east.ToUpper() && directional.ToUpper() == south.ToUpper() ||
+                playerDir.ToUpper() == west.ToUpper() && directional.ToUpper() == north.ToUpper() ||
+                playerDir.ToUpper() == south.ToUpper() && directional.ToUpper() == west.ToUpper())
+            {
+                OpenPassageCore(hiddenOrClosed,
+                    TypeOfPassageToOpen,
+                    right);
+            }
+            if (playerDir.ToUpper() == north.ToUpper() && directional.ToUpper() == west.ToUpper() ||
+                playerDir.ToUpper() == east.ToUpper() && directional.ToUpper() == north.ToUpper() ||
+                playerDir.ToUpper() == west.ToUpper() && directional.ToUpper() == south.ToUpper() ||
+                playerDir.ToUpper() == south.ToUpper() && directional.ToUpper() == east.ToUpper())
+            {
+                OpenPassageCore(hiddenOrClosed,
+                    TypeOfPassageToOpen,
+                    left);
+            }
+        }
+        private void OpenPassageCore(string hiddenOrClosed, string passageType, string passageWall)
+        {
+
+            if (hiddenOrClosed.ToUpper() == hidden.ToUpper())
+            {
+                ScenePassageDivulge(passageType,
+                    passageWall);
+
+            }
+
+            if (hiddenOrClosed.ToUpper() == closed.ToUpper())
+            {
+                ScenePassageOpening(passageType,
+                    passageWall);
+            }
+
+        }
+
+        private void ScenePassageOpening(string passageType, string passageWall)
+        {
+            string ptd;
+
+            if (passageWall == keyStrForward)
+            {
+                ptd = back;
+            }
+            else if (passageWall == keyStrRight)
+            {
+                ptd = right;
+            }
+            else if (passageWall == keyStrLeft)
+            {
+                ptd = left;
+            }
+            else
+            {
+                ptd = passageWall;
+            }
+
+            PlaySound(
+                startDelayInMilliseconds_: 0,
+                path: ptdPassages + @"\" + passageType + @"\" + passageType + _open + sndExt);
+
+            ShowAnimPassage(
+                passageType: passageType,
+                passageWall: ptd,
+                animType: open);
+
+            CutScene(Get1D(pttI: GetPttPassage(
+                    passageType: passageType),
+                idx: idpassSceneOpen)); 
+        }
+        private void ScenePassageLockedOpening(string passageType, string passageWall)
+        {
+            string ptd;
+
+            if (passageWall == keyStrForward)
+            {
+                ptd = back;
+            }
+            else if (passageWall == keyStrRight)
+            {
+                ptd = right;
+            }
+            else if (passageWall == keyStrLeft)
+            {
+                ptd = left;
+            }
+            else
+            {
+                ptd = passageWall;
+            }
+
+            PlaySound(
+                startDelayInMilliseconds_: 0,
+                path: ptdPassages + @"\" + passageType + @"\" + passageType + _open + sndExt);
+
+            ShowAnimPassage(
+                passageType: passageType,
+                passageWall: ptd,
+                animType: open);
+
+            CutScene(Get1D(pttI: GetPttPassage(
+                    passageType: passageType),
+                idx: idpassSceneLockedOpen));
+        }
+
+        private void ScenePassageImpassable(string pttRoom, string directionAttempted)
+        {
+            readyToMove = false;
+
+            SolveOff();
+
+            int ndx = 0;
+            if (directionAttempted.ToUpper() == north.ToUpper()) { ndx = idrpassageTypeNorth; }
+            if (directionAttempted.ToUpper() == south.ToUpper()) { ndx = idrpassageTypeSouth; }
+            if (directionAttempted.ToUpper() == east.ToUpper()) { ndx = idrpassageTypeEast; }
+            if (directionAttempted.ToUpper() == west.ToUpper()) { ndx = idrpassageTypeWest; }
+
+            string passageType = Get1D(pttI: pttRoom, idx: ndx);
+
+            int soundStartDelay = Get1DTimeFactored(pttI: GetPttPassage(
+                    passageType: passageType), 
+                idx: 11);
+
+            PlaySound(
+                startDelayInMilliseconds_: soundStartDelay,
+                path: ptdPassages + @"\" + passageType + @"\" + passageType + _impassable + sndExt);
+
+            CutScene(Get1D(pttI: GetPttPassage(
+                    passageType: passageType),
+                idx: 8));
+
+            ContinueOn();
+        }
+
+        private void ScenePassageDivulge(string passageType, string passageWall)
+        {
+            PlaySound(
+                startDelayInMilliseconds_: 0,
+                path: ptdPassages + @"\" + passageType + @"\" + passageType + _divulge + sndExt);
+
+            ShowAnimPassage(
+                passageType: passageType,
+                passageWall: passageWall,
+                animType: divulge);
+
+            CutScene(Get1D(pttI: GetPttPassage(
+                    passageType: passageType),
+                idx: idpassSceneDivulge));
+        }
+
+
+        private void ScenePassageHiddenHere(string pttRoom)
+        {
+            if (Get1D(pttI: pttRoom, idx: idrNorth).ToUpper() == hidden.ToUpper())
+            {
+                CutScene(Get1D(pttI: GetPttPassage(
+                        passageType: Get1D(pttI: pttRoom, 
+                            idx: idrpassageTypeNorth)),
+                    idx: idpassSceneHiddenPassageHere));
+            }
+            if (Get1D(pttI: pttRoom, idx: idrEast).ToUpper() == hidden.ToUpper())
+            {
+                CutScene(Get1D(pttI: GetPttPassage(
+                        passageType: Get1D(pttI: pttRoom, 
+                            idx: idrpassageTypeEast)),
+                    idx: idpassSceneHiddenPassageHere));
+            }
+            if (Get1D(pttI: pttRoom, idx: idrSouth).ToUpper() == hidden.ToUpper())
+            {
+                CutScene(Get1D(pttI: GetPttPassage(
+                        passageType: Get1D(pttI: pttRoom, 
+                            idx: idrpassageTypeSouth)),
+                    idx: idpassSceneHiddenPassageHere));
+            }
+            if (Get1D(pttI: pttRoom, idx: idrWest).ToUpper() == hidden.ToUpper())
+            {
+                CutScene(Get1D(pttI: GetPttPassage(
+                        passageType: Get1D(pttI: pttRoom, 
+                            idx: idrpassageTypeWest)),
+                    idx: idpassSceneHiddenPassageHere));
+            }
+        }
+
+        private string GetPttPassage(string passageType)
+        {
+            return ptdPassages + @"\" + passageType + @"\" + passageType + txtExt;
+        }
+
+        private void OpenAdjoinedPassage (string adjoinedDirection,
+            string pathToAdjoinedTxt)
+        {
+            int ndx = 0;
+
+            if (adjoinedDirection.ToUpper() == north.ToUpper()) { ndx = idrSouth; }
+            if (adjoinedDirection.ToUpper() == east.ToUpper()) { ndx = idrWest; }
+            if (adjoinedDirection.ToUpper() == west.ToUpper()) { ndx = idrEast; }
+            if (adjoinedDirection.ToUpper() == south.ToUpper()) { ndx = idrNorth; }
+
+            Write1D(ndx, open, pathToAdjoinedTxt);
+        }
+
+        private void OpenAllPassages()
+        {
+            if (Get1D(pttI: GetStr_PttRoom(), idx: idrNorth).ToUpper() == closed.ToUpper()
+                || Get1D(pttI: GetStr_PttRoom(), idx: idrNorth).ToUpper() == hidden.ToUpper())
+            {
+                OpenPassage(north, Get1D(GetStr_PttRoom(), idrNorth));
+
+                Write1D(idrNorth, open, GetStr_PttRoom());
+
+                OpenAdjoinedPassage(north, GetStr_PttRoomAdjoined(north));
+            }
+
+            if (Get1D(pttI: GetStr_PttRoom(), idx: idrSouth).ToUpper() == closed.ToUpper()
+                || Get1D(pttI: GetStr_PttRoom(), idx: idrSouth).ToUpper() == hidden.ToUpper())
+            {
+                OpenPassage(south, Get1D(GetStr_PttRoom(), idrSouth));
+
+                Write1D(idrSouth, open, GetStr_PttRoom());
+
+                OpenAdjoinedPassage(south, GetStr_PttRoomAdjoined(south));
+            }
+
+            if (Get1D(pttI: GetStr_PttRoom(), idx: idrEast).ToUpper() == closed.ToUpper()
+                || Get1D(pttI: GetStr_PttRoom(), idx: idrEast).ToUpper() == hidden.ToUpper())
+            {
+                OpenPassage(east, Get1D(GetStr_PttRoom(), idrEast));
+
+                Write1D(idrEast, open, GetStr_PttRoom());
+
+                OpenAdjoinedPassage(east, GetStr_PttRoomAdjoined(east));
+            }
+
+            if (Get1D(pttI: GetStr_PttRoom(), idx: idrWest).ToUpper() == closed.ToUpper()
+                || Get1D(pttI: GetStr_PttRoom(), idx: idrWest).ToUpper() == hidden.ToUpper())
+            {
+                OpenPassage(west, Get1D(GetStr_PttRoom(), idrWest));
+
+                Write1D(idrWest, open, GetStr_PttRoom());
+
+                OpenAdjoinedPassage(west, GetStr_PttRoomAdjoined(west));
+            }
+
+        }
+        private void UnlockPassages(string directional, string pttRoom)
+        {
+            string secretType = Get1D(pttI: pttRoom, idx: idrSctThatUnlocks);
+            string pttSecrets = GetStr_PttSecrets();
+            int ndxSecretType = GetInt_Secret_NameIdx(secretName: secretType);
+            int ndxSecretNum = ndxSecretType + 9;
+
+            if (GetInt_SecretsRecovered(secretName: secretType).ToString(
+                    provider: System.Globalization.CultureInfo.InvariantCulture) == 
+                Get1D(pttI: pttSecrets, idx: ndxSecretNum))
+            {
+                Write1D(rowSubscript: GetInt_PassageIndex(directional: directional), 
+                    stringToWrite: open, 
+                    pttWriteTo: pttRoom);
+
+                OpenAdjoinedPassage(directional, GetStr_PttRoomAdjoined(directional));
+            }
+
+        }
+
+        private void PrepSecret(string pttRoom, string pttPlayer)
+        {
+            string secretType;
+            if (Get1D(pttI: pttPlayer, idx: currentIsInRoom) == "1")
+            {
+                if (Get1D(pttI: pttRoom, idx: idrSecretStatus).ToUpper() == here.ToUpper())
+                {
+                    if (GetStr_Secret_Challenges(Get1D(pttI: pttRoom, idx: idrSecretName)).ToUpper() 
+                        == 
+                        revealed.ToUpper())
+                    {
+                        secretType = Get1D(pttI: pttRoom, idx: idrSecretName);
+
+                        ShowImage(
+                            pBx: pBxSecret, 
+                            img: GetImg(pattern: ptdSecrets + @"\" +
+                                    secretType + @"\" + 
+                                    secretType + imgExt));
+                    }
+
+                }
+            }
+        }
+
+        private void AddSecretPassages(string passagesToAddStr)
+        {
+            string[] passesArry1 = passagesToAddStr.Split('|');
+
+            if (passagesToAddStr != "" && (passagesToAddStr.ToUpper() != none.ToUpper()))
+                
+            {
+                foreach (var item in passesArry1)
+                {
+                    string[] passesArry2 = item.Split('~');
+                    int ndxRoomToModify = Convert.ToInt16(passesArry2[0]);
+                    string directionToAddStr = passesArry2[1];
+                    string passageTypeToAddStr = passesArry2[2];
+                    string hiddenClosedOpenStatus = passesArry2[3];
+
+                    int ndxDirectionest = 0;
+                    int ndxPassageTypeest = 0;
+
+                    if (directionToAddStr.ToUpper() == north.ToUpper()) { ndxDirectionest = idrNorth; ndxPassageTypeest = idrpassageTypeNorth; }
+                    if (directionToAddStr.ToUpper() == south.ToUpper()) { ndxDirectionest = idrSouth; ndxPassageTypeest = idrpassageTypeSouth; }
+                    if (directionToAddStr.ToUpper() == east.ToUpper()) { ndxDirectionest = idrEast; ndxPassageTypeest = idrpassageTypeEast; }
+                    if (directionToAddStr.ToUpper() == west.ToUpper()) { ndxDirectionest = idrWest; ndxPassageTypeest = idrpassageTypeWest; }
+
+                    Write1D(rowSubscript: ndxDirectionest, 
+                        stringToWrite: hiddenClosedOpenStatus,
+                        GetStr_PttRoomOther(scuRmNumInMaze: ndxRoomToModify));
+
+                    Write1D(rowSubscript: ndxPassageTypeest, 
+                        stringToWrite: passageTypeToAddStr,
+                        GetStr_PttRoomOther(scuRmNumInMaze: ndxRoomToModify));
+                }
+            }
+        }
+        private void CheckForRecoverableSecret(string pttRoom, string pttPlayer)
+        {
+            if (Get1D(pttI: pttPlayer, idx: currentIsInRoom) == "1")
+            {
+                if (Get1D(pttI: pttRoom, idx: idrSecretStatus).ToUpper() == here.ToUpper())
+                {
+                    string pttSecrets = GetStr_PttSecrets();
+
+                    string secretName = Get1D(pttI: pttRoom, idx: idrSecretName);
+                    string secretChallenges = GetStr_Secret_Challenges(secretName);
+                    string secretNum = GetStr_Secret_Num(secretName);
+                    string secretPassages = GetStr_Secret_FinalPassages(secretName);
+                    string secretCutScene = GetStr_Secret_CutScene(secretName);
+
+                    if (secretChallenges.ToUpper() ==
+                        revealed.ToUpper())
+                    {
+                        SceneSecretFound(pttRoom);
+
+                        AddSecretPassages(Get1D(pttI: pttRoom, 
+                            idx: idrSctPassagesToAdd));
+
+                        CutScene(Get1D(pttRoom, idrSctCutscene));
+
+                        Write1D(rowSubscript: idrSecretStatus,
+                            stringToWrite: recovered,
+                            pttWriteTo: pttRoom);
+
+                        WriteToSecretRecoveredFile(pttRoom);
+                        
+                        AllOfSecretTypeRecovered(secretName,
+                            secretNum,
+                            secretPassages,
+                            secretCutScene);
+
+                        AllSecretsOfAllTypesRecovered(pttSecrets,
+                            GetStr_PttSecretsRecovered());
+                    }
+                }
+            }
+        }
+
+        private void RevealAssocSecrets(string pttPlayer)
+        {
+            string pttSecrets = GetStr_PttSecrets();
+            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: 8);
+
+            string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
+
+            bool foundChal = false;
+
+            int NofSecOfPlayr0Foc = 0;
+
+            for (int i = 4; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            {
+                if (arraySecrets[i] != "" && arraySecrets[i].ToUpper() != revealed.ToUpper())
+                {
+                    string[] ar = arraySecrets[i].Split('|');
+                    foreach (var item in ar)
+                    {
+                        if (pttPlayerO == Convert.ToInt16(item))
+                        {
+                            foundChal = true;
+                            NofSecOfPlayr0Foc = i - 4;
+                        }
+                    }
+                }
+            }
+
+            if (foundChal)
+            {
+                //read pttSecrets for secret near line 4
+                string pttSecNear4 = Get1D(pttI: pttSecrets, idx: NofSecOfPlayr0Foc + 2);
+
+                //read that secret's challenge line
+                string pttSecNear4Chl = GetStr_Secret_Challenges(pttSecNear4);
+
+                bool chalIsUnsolved = true;
+
+                string[] arSecNear4Chl = pttSecNear4Chl.Split('|');
+
+                foreach (var item2 in arSecNear4Chl)
+                {
+                    string pttFoundChal = GetStr_PttRoomOther(scuRmNumInMaze: Convert.ToInt16(item2));
+
+                    if (Get1D(pttI: pttFoundChal, idx: idrChallengeStatus).ToUpper() != solved.ToUpper())
+                    {
+                        chalIsUnsolved = false;
+                    }
+                }
+
+                if (chalIsUnsolved)
+                {
+                    //reveal secret
+                    Write1D(
+                        rowSubscript: GetInt_Secret_NameIdx(secretName: pttSecNear4) + 3,
+                        stringToWrite: revealed,
+                        pttWriteTo: pttSecrets);
+
+                    CutScene(Get1D(pttI: pttSecrets, 
+                        idx: GetInt_Secret_NameIdx(secretName: pttSecNear4) + 6));
+                }
+            }
+        }
+
+        private void PlayRoomWithInvisibleSecretScene(string pttRoom)
+        {
+            if (Get1D(pttI: pttRoom, idx: idrSecretStatus).ToUpper() == here.ToUpper())
+            {
+                CutScene(GetStr_Secret_InvisibleScene(secretName: 
+                    Get1D(pttI: pttRoom, idx: idrSecretName)));
+            }
+        }
+
+        private void PlayRoomWithSecretPassageScene(string pttRoom)
+        {
+            int orientationOfPlayer = Get1DInt(pttI: GetStr_PttPlayer(), idx: 8);
+
+            List<string> lstSecsPssInEffect = new List<string>();
+
+            string[] arraySecrets = ReadFileAllLines(path: GetStr_PttSecrets());
+
+            bool foundPassage = true;
+
+            for (int i = 1; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            {
+                string[] ar = arraySecrets[i + 12].Split('|');
+
+                foreach (var item in ar)
+                {
+
+                    if (item.Split('~')[0] == orientationOfPlayer.ToString(
+                        provider: System.Globalization.CultureInfo.InvariantCulture))
+                    {
+                        //found a wall directive that matches orientation
+                        //isolate out direction and passage status
+
+                        string pttSecPassagesDir_ = item.Split('~')[1];
+
+                        int ndxOfPass = 0;
+                        if (pttSecPassagesDir_.ToUpper() == north.ToUpper()) { ndxOfPass = idrNorth; }
+                        if (pttSecPassagesDir_.ToUpper() == south.ToUpper()) { ndxOfPass = idrSouth; }
+                        if (pttSecPassagesDir_.ToUpper() == east.ToUpper()) { ndxOfPass = idrEast; }
+                        if (pttSecPassagesDir_.ToUpper() == west.ToUpper()) { ndxOfPass = idrWest; }
+
+                        if (lstSecsPssInEffect.Count >= 1)
+                        {
+                            // make sure the same secret line is added only once
+
+                            foreach (var item2 in lstSecsPssInEffect)
+                            {
+                                if (arraySecrets[i] == item2)
+                                {
+                                    foundPassage = false;
+                                }
+                            }
+
+                            if (foundPassage)
+                            {
+                                // The passage on which the scene relys on is open
+                                // you add the secret line to the list that
+                                // you will use to get the cutscene from
+                                if (Get1D(pttI: pttRoom, idx: ndxOfPass) == open)
+                                {
+                                    lstSecsPssInEffect.Add(arraySecrets[i]);
+                                }
+                            }
+
+                            foundPassage = true;
+                        }
+                        else
+                        {
+                            if (Get1D(pttI: pttRoom, idx: ndxOfPass) == open)
+                            {
+                                lstSecsPssInEffect.Add(arraySecrets[i]);
+                            }
+                            // The passage on which the scene relys on is open
+                            // you add the secret line to the list that
+                            // you will use to get the cutscene from
+                        }
+                    }
+                }
+            }
+
+            //unlock room secret cutscene
+            string pttSecretsAndPasssagesThatUnlock = Get1D(pttI: pttRoom, idx: idrSctThatUnlocks);
+
+            if (pttSecretsAndPasssagesThatUnlock != "")
+            {
+                foreach (var secretType in GetLst_Secret_Names())
+                {
+                    bool secretNotAdded = true;
+
+                    foreach (var item2 in lstSecsPssInEffect)
+                    {
+                        if (pttSecretsAndPasssagesThatUnlock == item2)
+                        {
+                            secretNotAdded = false;
+                        }
+                    }
+
+                    if (pttSecretsAndPasssagesThatUnlock == secretType && secretNotAdded)
+                    {
+                        //first check if a passage was unlocked
+                        if (Get1D(pttI: pttRoom, idx: idrNorth).ToUpper() == locked.ToUpper() ||
+                            Get1D(pttI: pttRoom, idx: idrSouth).ToUpper() == locked.ToUpper() ||
+                            Get1D(pttI: pttRoom, idx: idrWest).ToUpper() == locked.ToUpper() ||
+                            Get1D(pttI: pttRoom, idx: idrEast).ToUpper() == locked.ToUpper())
+                        {
+                            lstSecsPssInEffect.Add(Get1D(pttI: pttRoom,    
+                                idx: idrSctThatUnlocks));
+                        }
+                    }
+                }
+            }
+
+            //the following code is only used to retrieve the
+            //cutscene that accompanies the open exit.
+            //it is not used for the actual secret passage.
+            foreach (var item in lstSecsPssInEffect)
+            {
+                CutScene(GetStr_Secret_CutSceneAffectingPassage(item));
+            }
+        }
+
+        private void ShowChallengeAssocSecretsScene(string pttPlayer)
+        {
+            string pttSecrets = GetStr_PttSecrets();
+
+            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: 8);
+
+            string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
+
+            for (int i = 4; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            {
+                if (arraySecrets[i] != "" && arraySecrets[i].ToUpper() != revealed.ToUpper())
+                {
+                    string[] ar = arraySecrets[i].Split('|');
+                    foreach (var item in ar)
+                    {
+                        if (pttPlayerO == Convert.ToInt16(item))
+                        {
+                            int NofSecretOfPlayerFound = i - 4;
+
+                            //read pttSecrets for secret near line 4
+                            string secretNear4 = Get1D(pttI: pttSecrets, idx: NofSecretOfPlayerFound + 2);
+
+                            CutScene(GetStr_Secret_ChallengeAssociated(secretNear4));
+                        }
+                    }
+                }
+            }
+        }
+
+        private void AllSecretsOfAllTypesRecovered(string pttSecrets, string pttSecretsRecovered)
+        {
+            if (ReadFileAllLines(path: pttSecretsRecovered).Length == GetInt_SecretsAllPossible(
+                pttSecrets: pttSecrets))
+            {
+                int lastLine = ReadFileAllLines(path: pttSecrets).Length - 1;
+                AddSecretPassages(Get1D(pttI: pttSecrets, idx: lastLine - 2));
+                CutScene(Get1D(pttI: pttSecrets, idx: lastLine + 1));
+            }
+        }
+        private void AllOfSecretTypeRecovered(string secretName, string sctNum, string sctPassages, string sctCutScene)
+        {
+            if (GetInt_SecretsRecovered(secretName).ToString(
+                provider: System.Globalization.CultureInfo.InvariantCulture) == 
+                sctNum)
+            {
+                AddSecretPassages(sctPassages);
+                CutScene(sctCutScene);
+            }
+        }
+
+        private void WriteToSecretRecoveredFile(string pttRoom)
+        {
+            var lsst = ReadFileAllLines(path: GetStr_PttSecretsRecovered()).ToList();
+            lsst.Add(Get1D(pttI: pttRoom, idx: idrSecretName));
+            WriteFileAllLines(path: GetStr_PttSecretsRecovered(), lines: lsst.ToArray());
+        }
+
+        private void SceneSecretFound(string pttRoom)
+        {
+            string secretName = Get1D(pttI: pttRoom, idx: idrSecretName);
+
+            PlaySound(
+                startDelayInMilliseconds_: 0,
+                path: ptdSecrets + @"\" + 
+                    secretName + @"\" + 
+                    secretName + sndExt);
+
+            Chalkboard(text: 
+                Get1D(pttI: pttScoring, idx: idsCbdyou_found_a_secret_) +
+                    Get1D(pttI: pttRoom, idx: idrSecretName));
+
+            ShowAnimSecret(secretName: secretName);
+
+            ChalkboardClear();
+        }
+
+        private void ShowAnimSecret(string secretName)
+        {
+            string pttPathToAnimSct = ptdSecrets + @"\" + secretName + @"\Exhibit";
+            ShowAnim(pBxSecret, 
+                pttPathToAnimSct,
+                GetImgArry(GetAnimPaths(pttPathToAnimSct)));
+        }
+
+        private static string GetStr_PttSecretsRecovered()
+        {
+            return ptdGameState + @"\" +
+                GetStr_wZeroes(length: lengthOfNumForTxt,
+                number: currentPlayerNum) +
+                @"\Secrets Behavior\" +
+                _secretsRecovered +
+                txtExt;
+        }
+
+        private static string GetStr_PttSecrets()
+        {
+            return ptdGameState + @"\" +
+                    GetStr_wZeroes(length: lengthOfNumForTxt,
+                    number: currentPlayerNum) +
+                    @"\Secrets Behavior\Secrets.txt";
+        }
+
+        private static int GetInt_SecretsAllPossible(string pttSecrets)
+        {
+            int iHold = 0;
+
+            string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
+
+            for (int i = 10; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            {
+                if (arraySecrets[i] != "")
+                {
+                    iHold += Convert.ToInt16(arraySecrets[i]);
+                }
+            }
+
+            return iHold;
+        }
+
+
+
+        private int GetInt_SecretsRecovered(string secretName)
+        {
+            string[] stringsOfSecretsRecovered = ReadFileAllLines(path: GetStr_PttSecretsRecovered());
+            int counter = 0;
+            foreach (var item in stringsOfSecretsRecovered)
+            {
+                if (secretName.ToUpper() == item.ToUpper())
+                {
+                    counter++;
+                }
+            }
+            return counter;
+        }
+        private static int GetInt_Secret_NameIdx(string secretName)
+        {
+            string[] lines = ReadFileAllLines(path: GetStr_PttSecrets());
+
+            int index = 0;
+
+            int counter = 0;
+
+            foreach (var item in lines)
+            {
+                if (secretName.ToUpper() == item.ToUpper())
+                {
+                    index = counter;
+                }
+
+                counter++;
+            }
+
+            return index + 1;
+        }
+    }
+}
