@@ -39,7 +39,7 @@ internal class Copy
                 oSourceFiles = oSourceFolder.GetFiles();
                 foreach (FileInfo fileInfo in oSourceFiles)
                 {
-                    CpyFile(fileInfo.FullName, targetFolderPath + @"\" + fileInfo.Name, optionOverwrite);
+                    CpyFile(fileInfo.FullName, Path.Combine(targetFolderPath, fileInfo.Name), optionOverwrite);
                 }
                 if (optionSubFolders)
                 {

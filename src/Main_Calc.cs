@@ -64,9 +64,9 @@ public class Calc
     {
         return Math.Truncate(numberWithFractionalParts);
     }
-    public static double Addition(double addend1, double addend2)
+    public static double Addition(double mainVal, double factor)
     {
-        return addend1 + addend2;
+        return mainVal + factor;
     }
     public static double Subtraction(double minuend, double subtrahend)
     {

@@ -23,6 +23,7 @@ namespace Challenge_Maze
 		private const int idpDirection = 11;
 		private const int idpFinished = 14;
 		private const int idpChallengeFactor = 17;  
+		private const int currentIsInRoom = 20;
 		private const string txtExt = ".txt";
 		private const string _maze_Type = "_Maze Type";
 		private const string emptyString = "";
@@ -106,11 +107,6 @@ namespace Challenge_Maze
 		private const string _back_Open = " Back Open";
 		private const string _right_Open = " Right Open";
 		private const string _left_Open = " Left Open"; 
-		private const string errContactWebsite = "AFTER READING THIS \"ERROR WINDOW\" YOU CAN VISIT THE HELP WEBSITE BY "+
-							"'RIGHT-CLICKING' ANYWHERE ON THE \"GAME WINDOW\".\n"+
-							"(Restart the game if it exits and then you can Right-Cick.  The site will launch in"+
-							" your browswer.  You can directly visit the site at: "+
-							"www.gamehelp.example)";
 		private const string errFileLocked = "The game is trying to use this file...";
 		private const string errFileLockedLast = "... but the game has been unable to do so for a while.  "+
 												"Perhaps some other computer process is using it.";
@@ -585,18 +581,15 @@ namespace Challenge_Maze
 		
 		public static string globalMazeType;
 
-		private PictureBox pBxRoom;
 		private PictureBox pBxPassageBack;
 		private PictureBox pBxPassageRight;
 		private PictureBox pBxPassageLeft;
-		private PictureBox pBxChallenger;
 		private PictureBox pBxLighting;
 		private PictureBox pBxLightingShadow;
 		private PictureBox pBxDeco1Back;
 		private PictureBox pBxDeco1Left;
 		private PictureBox pBxDeco1Right;
 		private Label lblChalkboard;
-		private PictureBox pBxGameTop;
 		private PictureBox pBxChestRearLeft;
 		private PictureBox pBxChestRearRight;
 		private PictureBox pBxChestFrontRight;
@@ -605,17 +598,10 @@ namespace Challenge_Maze
 		private PictureBox pBxChestContentsRearRight;
 		private PictureBox pBxChestContentsFrontRight;
 		private PictureBox pBxChestContentsFrontLeft;
-		private PictureBox pBxSceneTop;
 		private PictureBox pBxDeco2Back;
 		private PictureBox pBxDeco2Left;
 		private PictureBox pBxDeco2Right;
 		private PictureBox pBxSecret;
-		private PictureBox pBxChallengerTop;
-		private PictureBox pBxTop;
-		private PictureBox pBxRoomTop;
-		private PictureBox pBxKeyF6Image;
-		private PictureBox pBxKeyF7Image;
-		private PictureBox pBxKeyF5Image;
 		private PictureBox pBxTitle;
 
 		private bool firstRoomRendering = true;

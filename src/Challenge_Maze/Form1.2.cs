@@ -715,7 +715,7 @@ namespace Challenge_Maze
         {
             try
             {
-                Copy.CpyFiles(ptdSource, ptdTarget, false, true, true);
+                Copy.CpyFiles(PathForSystem(ptdSource), PathForSystem(ptdTarget), false, true, true);
             }
             catch (Exception e)
             {

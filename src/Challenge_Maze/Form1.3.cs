@@ -14,62 +14,10 @@ namespace Challenge_Maze
 {
     public partial class Form1 : Form
     {
-        // Data Strings
-        private const string dashSpace = " - ";
-        private const string yes = "Yes";
-        private const string none = "None";
-        private const string perpetual = "Perpetual";
-        private const string once = "Once";
-        private static string ptdData;
-        private static string pttFinishStart;
-        private static string pttGameId;
-
         private const string errContactWebsite = "AFTER READING THIS \"ERROR WINDOW\" YOU CAN VISIT THE HELP WEBSITE " +
             "BY 'RIGHT-CLICKING' ANYWHERE ON THE \"GAME WINDOW\".\n" +
             "(Restart the game if it exits and then you can Right-Cick.  " +
             "The site will launch in your browswer.  You can directly visit the site at: www.game-help.example)";
-        private const string errNameFieldEmpty = "START FAILED - A First Player \"Name 1\" is required.";
-        private const string errInvalidMazeName = "ERROR NAME: MAZE INVALID";
-        private const string errInvalidMaze = "Sorry, a valid Maze is not selected.  This most often happens when a maze folder has been " +
-            "deleted or renamed after the \"New Game\" button has been pressed.  Since the software uses the folder " +
-            "names to create the names of the mazes in the drop down menu selection box, a folder that is deleted or " +
-            "renamed after the \"New Game\" button has been pressed will stop the software from finding a valid maze " +
-            "using the name selected in the drop down menu selection box.  Adding a maze folder with the name selected " +
-            "or fixing the name of an existing folder may help solve this problem.  Escaping (Press ESC) the \"New Game\" " +
-            "menu and pressing the \"New Game\" button again may also help.";
-
-        private static int idrCutScene;
-        private static int idrCutSceneStatus;
-
-        private static string ptdGameState;
-        private static string ptdMazes;
-        private static string ptdSaves;
-        private static string ptdPersistentInfo;
-
-        private static int idfSceneEnd;
-        private static int idfSceneEndPosition;
-        private static int idfSceneEndAllPlayers;
-        private static int idfPointsHigh;
-        private static int idfPointsHighCutscene;
-        private static int idfPointsMed;
-        private static int idfPointsMedCutscene;
-        private static int idfPointsLow;
-        private static int idfPointsLowCutscene;
-        private static int idfSecretTypesHigh;
-        private static int idfSceneSecretTypesHigh;
-        private const int secretTypeIncrement = 30;
-        private static int idfSecretTypesMed;
-        private static int idfSceneSecretTypesMed;
-        private static int idfSecretTypesLow;
-        private static int idfSceneSecretTypesLow;
-        private static int idfExitHigh;
-        private static int idfSceneExitHigh;
-        private static int idfExitMed;
-        private static int idfSceneExitMed;
-        private static int idfExitLow;
-        private static int idfSceneExitLow;
-
-        private static int idfEntryScene;
 
         // PictureBoxes
         private PictureBox pBxRoom = new PictureBox();
@@ -83,34 +31,6 @@ namespace Challenge_Maze
         private PictureBox pBxKeyF7Image = new PictureBox();
         private PictureBox pBxKeyF5Image = new PictureBox();
 
-        // Switches
-        private bool firstRoomRendering;
-        private bool gameEndIsVisible;
-        private bool aboutIsVisible;
-        private bool solveIsVisible;
-        private bool continueIsVisible;
-        private bool keyInstructionsIsVisible;
-        private bool facingChallenge;
-        private bool readyToMove;
-        private bool cutsceneRunning;
-        private bool gameLoadIsVisible;
-        private bool gameStartIsVisible;
-        private bool gameSaveIsVisible;
-        private bool gameSavePromptIsVisible;
-        private bool playerSelectIsVisible;
-        private bool titleButtonsIsVisible;
-
-        // Chalkboard
-        private static string cbdProblem;
-
-        // SINGLEPLAYER / MULTIPLAYER Variables ---------
-        public static bool isTitleScreen;
-        public static readonly string programOnlyMazeFiles;
-        public static string globalMazeType;
-        private static int currentPlayerNum;
-        private static int totalPlayersNum;
-        private static int numOfPlayersFinished;
-        private static List<string> globalAnswer;
         // END SINGLEPLAYER / MULTIPLAYER Variables --------
 
         // Secret Variables
@@ -514,10 +434,10 @@ namespace Challenge_Maze
             aboutIsVisible = false;
         }
 
-        private static void LaunchHelpSite()
+        private static void LaunchHelpSite(string url = "http://www.game-help.example")
         {
-            MessageBox.Show(string.Format("LAUNCHING WEBSITE:\n\n{0}\n\nThis game will now try to launch the\nwebsite in your default web browser.", "http://www.game-help.example"));
-            System.Diagnostics.Process.Start("http://www.game-help.example");
+            MessageBox.Show(string.Format("LAUNCHING WEBSITE:\n\n{0}\n\nThis game will now try to launch the\nwebsite in your default web browser.", url));
+            System.Diagnostics.Process.Start(url);
         }
 
         private void SolveOn()

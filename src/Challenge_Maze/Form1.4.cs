@@ -6,7 +6,6 @@ using System.Linq;
 using System.Media;
 using System.Text;
 using System.Windows.Forms;
-using static Challenge_Maze.Form1.chestDisplayComponent;
 using static Challenge_Maze.Properties.Resources;
 
 namespace Challenge_Maze
@@ -36,7 +35,7 @@ namespace Challenge_Maze
         /// </summary>
         private static string PathTrim(string path, string firstFolderName)
         {
-            string[] folders = path.Split('\\');
+            string[] folders = path.Split('\\', System.IO.Path.DirectorySeparatorChar);
             bool folderFound = false;
             List<string> trimmedFolders = new List<string>();
             foreach (string folder in folders)
@@ -64,6 +63,14 @@ namespace Challenge_Maze
                 trimmedMessage += messagePart.Split('|')[0] + PathTrim(messagePart.Split('|')[1], "Data");
             }
             return trimmedMessage;
+        }
+
+        /// <summary>
+        /// Returns the path with each '\' turned into the separator of the system the game runs on.
+        /// </summary>
+        private static string PathForSystem(string path)
+        {
+            return path.Replace('\\', System.IO.Path.DirectorySeparatorChar);
         }
 
         protected override void Dispose(bool disposing)

@@ -288,7 +288,7 @@ namespace Challenge_Maze
             idfTmeCbdFoundExit = Get1DInt(pttFinishStartDefinition, 74);
         }
 
-        private static void WriteFileAllLines(string ptt, string[] content)
+        private static void WriteFileAllLines(string path, string[] lines)
         {
             int i_accessAttempts = 0;
             bool b_accessDenied = true;
@@ -296,7 +296,7 @@ namespace Challenge_Maze
             {
                 try
                 {
-                    File.WriteAllLines(ptt, content);
+                    File.WriteAllLines(PathForSystem(path), lines);
                     b_accessDenied = false;
                 }
                 catch (FileLoadException)
@@ -309,7 +309,7 @@ namespace Challenge_Maze
                             new object[]{errContactWebsite, true},
                             new object[]{errTxtAttemptedWriteName, true},
                             new object[]{errFileLocked, true},
-                            new object[]{PathTrim(ptt, "Data"), true},
+                            new object[]{PathTrim(path, "Data"), true},
                             new object[]{errFileLockedLast, true},
                             new object[]{errTxtAccessFinal, false}
                         };
@@ -324,7 +324,7 @@ namespace Challenge_Maze
                 i_accessAttempts += 1;
             }
         }
-        private static string[] ReadFileAllLines(string ptt)
+        private static string[] ReadFileAllLines(string path)
         {
             List<string> lines = new List<string>();
             int i_accessAttemptCount = 0;
@@ -333,7 +333,7 @@ namespace Challenge_Maze
             {
                 try
                 {
-                    lines.AddRange(File.ReadAllLines(ptt));
+                    lines.AddRange(File.ReadAllLines(PathForSystem(path)));
                     b_accessDenied = false;
                 }
                 catch (FileLoadException)
@@ -346,7 +346,7 @@ namespace Challenge_Maze
                             new object[]{errContactWebsite, true},
                             new object[]{errTxtAttemptedReadName, true},
                             new object[]{errFileLocked, true},
-                            new object[]{PathTrim(ptt, "Data"), true},
+                            new object[]{PathTrim(path, "Data"), true},
                             new object[]{errFileLockedLast, true},
                             new object[]{errTxtAccessFinal, false}
                         };
@@ -365,7 +365,7 @@ namespace Challenge_Maze
                             new object[]{errContactWebsite, true},
                             new object[]{errTxtFileMissingName, true},
                             new object[]{errTxtFileMissing, true},
-                            new object[]{PathTrim(ptt, "Data"), true},
+                            new object[]{PathTrim(path, "Data"), true},
                             new object[]{errTxtFileMissingEndAlt, false}
                         };
                     ErrMessageBox(objAndbNarrations, true);
@@ -391,11 +391,11 @@ namespace Challenge_Maze
         /// <param name="pieceOfText"></param>
         /// <param name="ptt"></param>
         /// <param name="lineNumber"></param>
-        private static void Write1D(int lineNumber, string pieceOfText, string ptt)
+        private static void Write1D(int rowSubscript, string stringToWrite, string pttWriteTo)
         {
-            string[] lines = ReadFileAllLines(ptt);
-            lines[lineNumber - 1] = pieceOfText;
-            WriteFileAllLines(ptt, lines);
+            string[] lines = ReadFileAllLines(pttWriteTo);
+            lines[rowSubscript - 1] = stringToWrite;
+            WriteFileAllLines(pttWriteTo, lines);
         }
 
         private Font GetFont(int lineNumber, string ptt)

@@ -84,10 +84,10 @@ namespace Challenge_Maze
             return entryAsString;
         }
 
-        private string GetStr_PttRoomOther(int roomNum)
+        private string GetStr_PttRoomOther(int scuRmNumInMaze)
         {
             string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
-                         GetStr_wZeroes(lengthOfNumForTxt, roomNum) + txtExt;
+                         GetStr_wZeroes(lengthOfNumForTxt, scuRmNumInMaze) + txtExt;
             return ptt;
         }
 
@@ -296,20 +296,20 @@ namespace Challenge_Maze
             foreach (FileInfo player in fileInfArryPlayers)
             {
                 totalPlayersNum++;
-                Directory.CreateDirectory(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0]);
+                Directory.CreateDirectory(PathForSystem(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0]));
                 FileInfo[] fileInfArryRoom = GetFileInfo(ptdMazes + "\\" + globalMazeType);
                 foreach (FileInfo room in fileInfArryRoom)
                 {
-                    Copy.CpyFile(room.FullName, ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\" + room.Name, true);
+                    Copy.CpyFile(room.FullName, PathForSystem(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\" + room.Name), true);
                 }
 
-                Directory.CreateDirectory(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior");
+                Directory.CreateDirectory(PathForSystem(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior"));
                 AssignSecretPaths();
-                File.Copy(pttSecretsSource,
-                    ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\Secrets.txt");
-                File.Copy(pttSecretsRecoveredSource,
-                    ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\" +
-                    _secretsRecovered + txtExt);
+                File.Copy(PathForSystem(pttSecretsSource),
+                    PathForSystem(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\Secrets.txt"));
+                File.Copy(PathForSystem(pttSecretsRecoveredSource),
+                    PathForSystem(ptdGameState + "\\" + GetStrArry_NameAndExt(player.Name)[0] + "\\Secrets Behavior\\" +
+                    _secretsRecovered + txtExt));
             }
 
             MakeDirectoryContents(ptdMazes + "\\" + globalMazeType + "\\" + "Persistent Info", ptdPersistentInfo);
@@ -426,93 +426,5 @@ namespace Challenge_Maze
             tBxLoad.Refresh();
         }
 
-        // **************CONSTANTS***********  
-        private const int idpassSceneLockedOpen = 20;
-        private const string txtExt = ".txt";
-        private const string north = "North";
-        private const string south = "South";
-        private const string east = "East";
-        private const string west = "West";
-
-        //Start_Mazes_Main_Errors********************
-        //start GetArryEntry---------
-        private const string errContactWebsite =
-            "AFTER READING THIS \"ERROR WINDOW\" YOU CAN VISIT THE HELP WEBSITE BY 'RIGHT-CLICKING' ANYWHERE ON THE \"GAME WINDOW\".\n" +
-            "(Restart the game if it exits and then you can Right-Cick.  The site will launch in your browswer.  You can directly visit the site at: www.game-help.example)";
-
-        private const string errArryEntryName = "ERROR NAME: TEXT BEYOND THE FILE";
-        private const string errArryEntry = "The game is looking in the following text file for an entry:";
-
-        private const string errArryEntryMiddle =
-            "However, the line number of the entry for which the game is looking seems to be beyond the limits of the text file.\n\n" +
-            "The line number the game is trying to access is...";
-
-        private const string errArrySecondFromLast =
-            "This error may be because some lines have been left out of a textfile used in this maze, or it may be because this latest version of the Challenge Maze software now has additional working entries in the textfile.\n\n" +
-            "If this is becasue there are now additional entries, the textfile can simply be modified by adding lines in the proper location of the textfile.\n\n" +
-            "For an example of the complete format for each textfile's entries, look at the textfiles that were included in the \"challengemaze.zip\" file when this version of the Challenge Maze Software was downloaded.";
-
-        private const string errArryEnd =
-            "The game cannot recover from this error and the program will now exit.";
-
-        //end GetArryEntry-----
-        //start GetTime_FromCutscenePart--
-        private const string errCutSceneTimeName = "ERROR NAME: CUTSCENE TIME";
-        private const string errCutSceneTime = "Program is trying to get a number from this text...";
-
-        private const string errCutSceneTimeMiddle =
-            "... but has failed.  The game is trying to look at a spot in this" +
-            "text at part number...";
-
-        private const string errCutSceneTimeLast =
-            "... of each part separated by a \"~\", and cannot find only usable characters." +
-            "  The game is trying to show a CUTSCENE from a text entry that has been entered in a text file.\n\n" +
-            "The game cannot recover from this error and the program will now exit.";
-
-        //end GetTime_FromCutscenePart-----
-        //End_Mazes_Main_Errors**************
-        // **************VARIABLES***************
-        private static string pttGeneral;
-        private static string pttDefaultPlayer;
-        private static string pttLayout;
-        private static int lengthOfNumForTxt;
-        private static int idgTmeGeneral;
-        private static int idrNorthAdjoined;
-        private static int idrSouthAdjoined;
-        private static int idrEastAdjoined;
-        private static int idrWestAdjoined;
-        private static string ptdGameState;
-        private static string ptdChallengers;
-        private static string ptdMazes;
-        private static string ptdPersistentInfo;
-        private static string pttSecretsSource;
-        private static string pttSecretsRecoveredSource;
-        private static int idlTitleButtonNewGame;
-        private static int idlTitleButtonLoadGame;
-        private static int idlBtnContinue;
-        private static int idlBtnTurn;
-        private static int idlBtnLoad;
-        private static int idlBtnSave1st;
-        private static int idlBtnEndGameNow;
-        private static int idlLblSave1st;
-        private static int idlLblGameEndNow;
-        private static int idlLblPrefixCurrentPlayer;
-        private static int idlLblSaveGame;
-        private static int idlpasswordChar;
-        private static int idlLblTurnTextSeparator;
-        private static int idlLbl;
-        private static int idlBox;
-        private static int idlBtn;
-        private static int idlGrp;
-        private static int idlBtnPadding;
-        private static int idlBoxPassWidth;
-        private static int idlHSpace;
-        public static string globalMazeType;
-
-        private PictureBox pBxRoom;
-
-        public static readonly string _secretsRecovered;
-        private static int currentPlayerNum;
-        private static int totalPlayersNum;
     }
 }

@@ -20,8 +20,8 @@ namespace Challenge_Maze
         private static void DelDirectoryContents(string ptd)
         {
             try{
-                Delete.DelFolderContents(ptd);
-                Delete.DelFolderContents(ptd);
+                Delete.DelFolderContents(PathForSystem(ptd));
+                Delete.DelFolderContents(PathForSystem(ptd));
             }
             catch(Exception exc) 
             {
@@ -49,10 +49,10 @@ namespace Challenge_Maze
                 Get1D(pttGeneral, idgTitleSound));
         }
 
-        private void ShowImage(PictureBox picBox, Image img)
+        private void ShowImage(PictureBox pBx, Image img)
         {
-            picBox.Image = img;
-            picBox.Refresh();
+            pBx.Image = img;
+            pBx.Refresh();
         }
 
         private void ShowImageClear(PictureBox pBx)
@@ -98,6 +98,13 @@ namespace Challenge_Maze
             Stack_pBx_Core(pBxTitle, pBxTop);
         }
 
+        // Every picture box is stacked inside pBxRoom, so hiding it hides the
+        // whole stage while a room is composed: 0 hides it, 1 shows it again.
+        private void StageVisibility(int visibility)
+        {
+            pBxRoom.Visible = visibility == 1;
+        }
+
         private void Stack_pBx_Core(PictureBox pBxLower, PictureBox pBxUpper)
         {
             pBxLower.Controls.Add(pBxUpper);
@@ -105,7 +112,7 @@ namespace Challenge_Maze
             pBxUpper.BackColor = Color.Transparent;
         }
 
-        private static Image GetImg(string ptf)
+        private static Image GetImg(string pattern)
         {
             try
             {
@@ -113,7 +120,7 @@ namespace Challenge_Maze
                 {
                     try
                     {
-                        return Image.FromStream(new MemoryStream(File.ReadAllBytes(ptf)));
+                        return Image.FromStream(new MemoryStream(File.ReadAllBytes(PathForSystem(pattern))));
                     }
                     // 20220107:  The file cannot be readed due to being locked by the
                     // writer and this program must wait until the file can be readed.
@@ -125,7 +132,7 @@ namespace Challenge_Maze
                             errArry.Add(new object[] { errContactWebsite, true });
                             errArry.Add(new object[] { errImgAttemptedReadName, true });
                             errArry.Add(new object[] { errFileLocked, true });
-                            errArry.Add(new object[] { PathTrim(ptf, "Data"), true });
+                            errArry.Add(new object[] { PathTrim(pattern, "Data"), true });
                             errArry.Add(new object[] { errFileLockedLast, true });
                             errArry.Add(new object[] { errImgMissingEnd, false });
                             ErrMessageBox(errArry, true);
@@ -144,7 +151,7 @@ namespace Challenge_Maze
                 errArry.Add(new object[] { errContactWebsite, true });
                 errArry.Add(new object[] { errImgMissingName, true });
                 errArry.Add(new object[] { errImgMissing, true });
-                errArry.Add(new object[] { PathTrim(ptf, "Data"), true });
+                errArry.Add(new object[] { PathTrim(pattern, "Data"), true });
                 errArry.Add(new object[] { errImgMissingEnd, false });
                 ErrMessageBox(errArry, true);
                 return Properties.Resources.grid;
@@ -152,13 +159,13 @@ namespace Challenge_Maze
             return Properties.Resources.grid;
         }
 
-        private void PlaySoundEntry(int waitTime, string fullPath, string entry)
+        private void PlaySoundEntry(int startDelayInMilliseconds_, string pathI, string fileName)
         {
-            if (entry != "") PlaySound(waitTime, fullPath);
-            Wait(waitTime);
+            if (fileName != "") PlaySound(startDelayInMilliseconds_, pathI);
+            Wait(startDelayInMilliseconds_);
         }
 
-        private void PlaySound(int waitTime, string ptf)
+        private void PlaySound(int startDelayInMilliseconds_, string path)
         {
             try
             {
@@ -166,10 +173,10 @@ namespace Challenge_Maze
                 {
                     try
                     {
-                        SoundPlayer player = new SoundPlayer(ptf);
+                        SoundPlayer player = new SoundPlayer(PathForSystem(path));
                         player.Play();
                         // Wait for the length of the clip.
-                        Wait(waitTime);
+                        Wait(startDelayInMilliseconds_);
                         break;
                     }
                     // 20220107:  The file cannot be readed due to being locked by the
@@ -182,7 +189,7 @@ namespace Challenge_Maze
                             errArry.Add(new object[] { errContactWebsite, true });
                             errArry.Add(new object[] { errSndAttemptedReadName, true });
                             errArry.Add(new object[] { errFileLocked, true });
-                            errArry.Add(new object[] { PathTrim(ptf, "Data"), true });
+                            errArry.Add(new object[] { PathTrim(path, "Data"), true });
                             errArry.Add(new object[] { errFileLockedLast, true });
                             errArry.Add(new object[] { errSoundMissingEnd, false });
                             ErrMessageBox(errArry, true);
@@ -204,7 +211,7 @@ namespace Challenge_Maze
                 errArry.Add(new object[] { errContactWebsite, true });
                 errArry.Add(new object[] { errSoundMissingName, true });
                 errArry.Add(new object[] { errSoundMissing, true });
-                errArry.Add(new object[] { PathTrim(ptf, "Data"), true });
+                errArry.Add(new object[] { PathTrim(path, "Data"), true });
                 errArry.Add(new object[] { errSoundMissingEnd, false });
                 ErrMessageBox(errArry, true);
                 // Play something so the user hears something...

@@ -6,11 +6,6 @@ namespace Challenge_Maze
 {
     partial class Form1
     {
-        [DllImport("user32")]
-        private static extern bool AppendMenu(IntPtr hMenu, int uFlags,
-                                               int uIDNewItem, string lpNewItem);
-        [DllImport("user32")]
-        private static extern IntPtr GetSystemMenu(IntPtr hWin, bool isRevert);
 
         protected override void OnHandleCreated(EventArgs e)
         {

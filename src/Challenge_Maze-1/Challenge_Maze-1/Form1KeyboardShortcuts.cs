@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System;
+using System.Collections.Generic;
 
 namespace Challenge_Maze 
 {
@@ -14,6 +15,120 @@ namespace Challenge_Maze
                 FormBorderStyle = FormBorderStyle.None;
                 WindowState = FormWindowState.Maximized;
                 AdjustStagePosition();}
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+            // The arrows walk only while the player may move; otherwise they
+            // keep their normal meaning (e.g. in the answer box).
+            if (readyToMove && keyData == Keys.Up){
+                MoveThroughPassage(keyStrForward);
+                return true;}
+            if (readyToMove && keyData == Keys.Left){
+                MoveThroughPassage(keyStrLeft);
+                return true;}
+            if (readyToMove && keyData == Keys.Right){
+                MoveThroughPassage(keyStrRight);
+                return true;}
+            if (readyToMove && keyData == Keys.Down){
+                MoveThroughPassage(keyStrBack);
+                return true;}
+            if (keyData == Keys.Escape){
+                EscapeMenus();
+                return true;}
+            if (keyData == Keys.F1){
+                cM_HelpMenu_Click(this, EventArgs.Empty);
+                return true;}
+            if (keyData == Keys.F2){
+                if (!aboutIsVisible){
+                    AboutOn();}
+                return true;}
+            if (keyData == Keys.F3){
+                if (!isTitleScreen && !gameEndIsVisible){
+                    GameEndOn();}
+                return true;}
+            if (keyData == Keys.F4){
+                if (hasKeyWebPage){
+                    LaunchKeyWebPage();}
+                return true;}
+            if (keyData == Keys.F11){
+                MakeWindowState();
+                return true;}
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private void LaunchKeyWebPage() {
+            if (keyWebPageURL.StartsWith("www.") || keyWebPageURL.StartsWith("http://")){
+                LaunchHelpSite(keyWebPageURL);}
+            else{
+                List<object[]> errArry = new List<object[]>();
+                errArry.Add(new object[] { errWebPageURLName, true });
+                errArry.Add(new object[] { errWebPageURL, true });
+                errArry.Add(new object[] { keyWebPageURL, true });
+                errArry.Add(new object[] { errWebPageURLEnd, false });
+                ErrMessageBox(errArry, true);}
+        }
+
+        // The passage's cardinal follows the player's facing, clockwise from
+        // North: ahead is the facing, right one turn on, behind two, left three.
+        private string GetStr_CardinalOfKey(string keyStr) {
+            string[] cardinals = { north, east, south, west };
+            string facing = Get1D(GetStr_PttPlayer(), idpDirection);
+            int turn = Array.IndexOf(new[] { keyStrForward, keyStrRight, keyStrBack, keyStrLeft }, keyStr);
+            int ahead = Array.FindIndex(cardinals, cardinal => cardinal.ToUpper() == facing.ToUpper());
+            return cardinals[(ahead + turn) % cardinals.Length];
+        }
+
+        private void MoveThroughPassage(string keyStr) {
+            readyToMove = false;
+            string cardinal = GetStr_CardinalOfKey(keyStr);
+            string pttRoom = GetStr_PttRoom();
+            string passageStatus = Get1D(pttRoom, GetInt_PassageIndex(cardinal));
+
+            if (passageStatus.ToUpper() == open.ToUpper()){
+                MoveToAdjoinedRoom(cardinal);}
+            else if (passageStatus.ToUpper() == closed.ToUpper()){
+                ScenePassageImpassable(pttRoom, cardinal);}
+            else if (passageStatus.ToUpper() == locked.ToUpper()){
+                UnlockPassages(cardinal, pttRoom);
+                if (Get1D(pttRoom, GetInt_PassageIndex(cardinal)).ToUpper() == open.ToUpper()){
+                    string passageType = Get1D(pttRoom, GetInt_passageTypeIndex(cardinal));
+                    // The passage behind the player is not on screen.
+                    if (keyStr != keyStrBack){
+                        ScenePassageLockedOpening(passageType, keyStr);}
+                    Wait(Get1DTimeFactored(GetPttPassage(passageType), idpassTmeToGoThroughPassageAfterOpen));
+                    MoveToAdjoinedRoom(cardinal);}
+                else{
+                    ScenePassageImpassable(pttRoom, cardinal);}}
+            else{
+                // Hidden, None or nothing: a wall.
+                SceneBarrier(pttRoom);
+                readyToMove = true;}
+        }
+
+        private void SceneBarrier(string pttRoom) {
+            string roomType = Get1D(pttRoom, idrRoomType);
+            string pttRoomType = ptdRooms + "\\" + roomType + "\\" + roomType + txtExt;
+            PlaySound(Get1DTimeFactored(pttRoomType, idroomtypeTmeSndBarrier),
+                ptdRooms + "\\" + roomType + "\\" + roomType + " Barrier" + sndExt);
+            CutScene(Get1D(pttRoomType, idroomtypeSceneBarrier));
+        }
+
+        private void MoveToAdjoinedRoom(string cardinal) {
+            string pttPlayer = GetStr_PttPlayer();
+            int[] ndxAdjoined = { idrNorthAdjoined, idrEastAdjoined, idrSouthAdjoined, idrWestAdjoined };
+            string roomNum = Get1D(GetStr_PttRoom(), ndxAdjoined[Array.IndexOf(new[] { north, east, south, west }, cardinal)]);
+
+            Write1D(idpLocationNum, roomNum, pttPlayer);
+            Write1D(idpDirection, cardinal, pttPlayer);
+            Write1D(currentIsInRoom, "1", pttPlayer);
+
+            if (roomNum != "" && (roomNum == Get1D(pttFinishStart, idfExitHigh) ||
+                roomNum == Get1D(pttFinishStart, idfExitMed) || roomNum == Get1D(pttFinishStart, idfExitLow))){
+                Chalkboard((double)Get1DTimeFactored(pttFinishStart, idfTmeCbdFoundExit),
+                    Get1D(pttFinishStart, idfFoundExit));
+                Ending(roomNum);}
+            else{
+                ShowRoom(1, GetStr_PttRoom(), GetStr_PttPlayer());}
         }
 
         protected override void WndProc(ref Message message) { 

@@ -6,9 +6,9 @@ namespace Challenge_Maze
 {
     partial class Form1 
     {
-        private void ShowAnim(PictureBox pBx, string ptdAnim, Image[] imgArry)
+        private void ShowAnim(PictureBox pBx, string ptdPathToAnim, Image[] animImgArry)
         {
-            string meta  = ptdAnim + "\\Animation Details.txt";
+            string meta  = ptdPathToAnim + "\\Animation Details.txt";
             int frameTime = Get1DInt(meta, 2);
             int frameNum = Get1DInt(meta, 5);
             string pre = Get1D(meta, 8);
@@ -17,7 +17,7 @@ namespace Challenge_Maze
             if(pre.ToUpper() != "".ToUpper()){
                 preFrm = GetImg(ptdData + "\\" + pre);}
             for (int i = 0;i < frameNum; i++){
-                ShowAnim_Core(pBx, imgArry, frameTime);}
+                ShowAnim_Core(pBx, animImgArry, frameTime);}
             if(pre.ToUpper() != "".ToUpper()){
                 ShowImage(pBx, preFrm);
                 Wait(frameTime);}

@@ -143,11 +143,11 @@ namespace Challenge_Maze
         }
             
         #region ...Structure Text File Entries...
-        private static string Get1D(string ptt, int lineNumber)
+        private static string Get1D(string pttI, int idx)
         {
             try
             {
-                return GetArryEntry(ReadFileAllLines(ptt), lineNumber, ptt);            
+                return GetArryEntry(ReadFileAllLines(pttI), idx, pttI);            
             }
             catch (Exception)
             {
@@ -155,9 +155,9 @@ namespace Challenge_Maze
                 listErr.Add(new object[] { errContactWebsite, true });
                 listErr.Add(new object[] { errTxtFileMissingName, true });
                 listErr.Add(new object[] { errTxtFileMissing, true });
-                listErr.Add(new object[] { PathTrim(ptt, "Data"), true });
+                listErr.Add(new object[] { PathTrim(pttI, "Data"), true });
                 listErr.Add(new object[] { errTxtFileMissingMiddle, true });
-                listErr.Add(new object[] { lineNumber.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
+                listErr.Add(new object[] { idx.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
                 listErr.Add(new object[] { errTxtFileMissingEnd, false });
                 ErrMessageBox(listErr, true);
                 Environment.Exit(0);
@@ -165,11 +165,11 @@ namespace Challenge_Maze
             }
         }
 
-        private static int Get1DInt(string ptt, int lineNumber)
+        private static int Get1DInt(string pttI, int idx)
         {
             try
             {
-                return GetInt(GetArryEntry(ReadFileAllLines(ptt), lineNumber, ptt));
+                return GetInt(GetArryEntry(ReadFileAllLines(pttI), idx, pttI));
             }
             catch (Exception)
             {
@@ -179,10 +179,10 @@ namespace Challenge_Maze
                     listErr2.Add(new object[] { errContactWebsite, true });
                     listErr2.Add(new object[] { errIntEntryName, true });
                     listErr2.Add(new object[] { "An entry in the file...", true });
-                    listErr2.Add(new object[] { PathTrim(ptt, "Data"), true });
+                    listErr2.Add(new object[] { PathTrim(pttI, "Data"), true });
                     listErr2.Add(new object[] { "... on line number...", true });
-                    listErr2.Add(new object[] { lineNumber.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
-                    listErr2.Add(new object[] { errIntEntryEnd + GetArryEntry(ReadFileAllLines(ptt), lineNumber, ptt) + "]\n\nTo avoid corrupted game behaviors the program will now exit.", false });
+                    listErr2.Add(new object[] { idx.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
+                    listErr2.Add(new object[] { errIntEntryEnd + GetArryEntry(ReadFileAllLines(pttI), idx, pttI) + "]\n\nTo avoid corrupted game behaviors the program will now exit.", false });
                     ErrMessageBox(listErr2, true);
                     Environment.Exit(0);
                     return 0;
@@ -193,9 +193,9 @@ namespace Challenge_Maze
                     listErr.Add(new object[] { errContactWebsite, true });
                     listErr.Add(new object[] { errTxtFileMissingName, true });
                     listErr.Add(new object[] { errTxtFileMissing, true });
-                    listErr.Add(new object[] { PathTrim(ptt, "Data"), true });
+                    listErr.Add(new object[] { PathTrim(pttI, "Data"), true });
                     listErr.Add(new object[] { errTxtFileMissingMiddle, true });
-                    listErr.Add(new object[] { lineNumber.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
+                    listErr.Add(new object[] { idx.ToString(System.Globalization.CultureInfo.InvariantCulture), true });
                     listErr.Add(new object[] { errTxtFileMissingEnd, false });
                     ErrMessageBox(listErr, true);
                     Environment.Exit(0);
@@ -326,9 +326,9 @@ namespace Challenge_Maze
             return System.Convert.ToInt16(Get1DDbl(ptt, idx)*1000);
         }
 
-        private static int Get1DTimeFactored(string ptt, int idx)
+        private static int Get1DTimeFactored(string pttI, int idx)
         {
-            return System.Convert.ToInt16(GetInt_TimeFactor(pttGeneral, idgTmeGeneral) * Get1DDbl(ptt, idx));
+            return System.Convert.ToInt16(GetInt_TimeFactor(pttGeneral, idgTmeGeneral) * Get1DDbl(pttI, idx));
         }
 
         private static double GetDbl(string lineEntry)

@@ -123,14 +123,103 @@ namespace Challenge_Maze
 
         private static void WriteScore(string pttPlayer, int points)
         {
-            double dblScore = Convert.ToDouble(Get1D(pttI: pttPlayer, idx: currentScore));
+            double dblScore = Convert.ToDouble(Get1D(pttI: pttPlayer, idx: idpScore));
 
             int intScoreWP = Convert.ToInt16(Calc.Addition(mainVal: dblScore, factor: points));
 
-            Write1D(rowSubscript: currentScore,
+            Write1D(rowSubscript: idpScore,
                 stringToWrite: intScoreWP.ToString(provider: System.Globalization.CultureInfo.InvariantCulture),
                 pttWriteTo: pttPlayer);
         }
+
+        private static int GetInt32_Score()
+        {
+            return Get1DInt32(GetStr_PttPlayer(), idpScore);
+        }
+
+        private int GetInt_RoomPoints()
+        {
+            return Get1DInt(pttI: GetStr_PttRoom(), idx: idrPointsRoom);
+        }
+
+        private void Chalkboard_RoomPoints()
+        {
+            ChalkboardAppearanceMathOperations();
+
+            Chalkboard(
+                timeInSeconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
+                text: Get1D(pttI: pttScoring, idx: idsCbdyou_found_a_new_room_));
+
+            SceneChest_TypeTotal(1, GetInt_RoomPoints());
+
+            ChalkboardAppearanceNormal();
+        }
+
+        private void RightAnswerPoints()
+        {
+            int challengePoints = Get1DInt(pttI: GetStr_PttRoom(), idx: idrChallengePoints);
+
+            PlaySoundEntry(
+                startDelayInMilliseconds_: 0,
+                pathI: ptdData + @"\" + Get1D(pttI: pttScoring, idx: idsSndCbdProblemPoints),
+                fileName: Get1D(pttI: pttScoring, idx: idsSndCbdProblemPoints));
+
+            ChalkboardAppearanceMathOperations();
+            SceneChest_TypeTotal(1, challengePoints);
+            ChalkboardAppearanceNormal();
+
+            WriteScore(pttPlayer: GetStr_PttPlayer(), points: challengePoints);
+        }
+
+        private void EmptyAllChests()
+        {
+            string pttRoom = GetStr_PttRoom();
+            string[] cardinals = { north, east, south, west };
+            int[] ndxChests = { idrChestContentsNorth, idrChestContentsEast, idrChestContentsSouth, idrChestContentsWest };
+            int[,] ndxContents = {
+                { idsChestContents1, idsChestContents1Points }, { idsChestContents2, idsChestContents2Points },
+                { idsChestContents3, idsChestContents3Points }, { idsChestContents4, idsChestContents4Points },
+                { idsChestContents5, idsChestContents5Points }, { idsChestContents6, idsChestContents6Points },
+                { idsChestContents7, idsChestContents7Points }, { idsChestContents8, idsChestContents8Points },
+                { idsChestContents9, idsChestContents9Points } };
+
+            for (int k = 0; k < ndxContents.GetLength(0); k++)
+            {
+                string contents = Get1D(pttI: pttScoring, idx: ndxContents[k, 0]);
+
+                // An empty chest, or no chest, holds nothing to score.
+                if (contents == "" || contents.ToUpper() == empty.ToUpper() || contents.ToUpper() == none.ToUpper())
+                {
+                    continue;
+                }
+
+                int chestContentTypeAmt = ndxChests.Count(ndx => Get1D(pttI: pttRoom, idx: ndx).ToUpper() == contents.ToUpper());
+
+                if (chestContentTypeAmt > 0)
+                {
+                    int chestContentsPoints = Get1DInt(pttI: pttScoring, idx: ndxContents[k, 1]);
+
+                    ChalkboardAppearanceMathOperations();
+                    Chalkboard(
+                        timeInSeconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
+                        text: Get1D(pttI: pttScoring, idx: idsCbd_chest__) + contents);
+                    SceneChest_TypeTotal(chestContentTypeAmt, chestContentsPoints);
+                    ChalkboardAppearanceNormal();
+
+                    WriteScore(pttPlayer: GetStr_PttPlayer(), points: chestContentTypeAmt * chestContentsPoints);
+
+                    for (int c = 0; c < cardinals.Length; c++)
+                    {
+                        if (Get1D(pttI: pttRoom, idx: ndxChests[c]).ToUpper() == contents.ToUpper())
+                        {
+                            ClearChestContents(cardinals[c]);
+                            Write1D(rowSubscript: ndxChests[c], stringToWrite: empty, pttWriteTo: pttRoom);
+                        }
+                    }
+                }
+            }
+        }
+
         private void CheckIfFoundRoom(string pttRoom, string pttPlayer)
         {
             if (Get1D(pttI: pttPlayer, idx: currentIsInRoom) == "1")
@@ -354,7 +443,7 @@ namespace Challenge_Maze
 
             CutScene(Get1D(pttI: GetPttPassage(
                     passageType: passageType),
-                idx: idpassSceneDivulge));
+                idx: idpassSceneDivulged));
         }
 
 
@@ -365,28 +454,28 @@ namespace Challenge_Maze
                 CutScene(Get1D(pttI: GetPttPassage(
                         passageType: Get1D(pttI: pttRoom, 
                             idx: idrpassageTypeNorth)),
-                    idx: idpassSceneHiddenPassageHere));
+                    idx: idpassSceneHidden));
             }
             if (Get1D(pttI: pttRoom, idx: idrEast).ToUpper() == hidden.ToUpper())
             {
                 CutScene(Get1D(pttI: GetPttPassage(
                         passageType: Get1D(pttI: pttRoom, 
                             idx: idrpassageTypeEast)),
-                    idx: idpassSceneHiddenPassageHere));
+                    idx: idpassSceneHidden));
             }
             if (Get1D(pttI: pttRoom, idx: idrSouth).ToUpper() == hidden.ToUpper())
             {
                 CutScene(Get1D(pttI: GetPttPassage(
                         passageType: Get1D(pttI: pttRoom, 
                             idx: idrpassageTypeSouth)),
-                    idx: idpassSceneHiddenPassageHere));
+                    idx: idpassSceneHidden));
             }
             if (Get1D(pttI: pttRoom, idx: idrWest).ToUpper() == hidden.ToUpper())
             {
                 CutScene(Get1D(pttI: GetPttPassage(
                         passageType: Get1D(pttI: pttRoom, 
                             idx: idrpassageTypeWest)),
-                    idx: idpassSceneHiddenPassageHere));
+                    idx: idpassSceneHidden));
             }
         }
 

@@ -130,7 +130,7 @@ namespace Challenge_Maze
 
             string pttMzErrLog = ptdMazes + "\\" + globalMazeType + "\\Persistent Info\\" + programOnlyMazeFiles + "\\_Single Maze Error Log.txt";
 
-            List<string> entireErrLogLinesAdmin = File.ReadAllLines(pttErrLogAdmin).ToList();
+            List<string> entireErrLogLinesAdmin = File.ReadAllLines(PathForSystem(pttErrLogAdmin)).ToList();
 
             if (numOfLinesForLogFilesAdmin != 0)
             {
@@ -147,11 +147,11 @@ namespace Challenge_Maze
                 }
             }
             entireErrLogLinesAdmin.Add(date + Environment.NewLine + errText + Environment.NewLine);
-            File.WriteAllLines(pttErrLogAdmin, entireErrLogLinesAdmin.ToArray());
+            File.WriteAllLines(PathForSystem(pttErrLogAdmin), entireErrLogLinesAdmin.ToArray());
 
             if (!isTitleScreen)
             {
-                List<string> entireErrLogLines = File.ReadAllLines(pttMzErrLog).ToList();
+                List<string> entireErrLogLines = File.ReadAllLines(PathForSystem(pttMzErrLog)).ToList();
 
                 if (numOfLinesForLogFiles != 0)
                 {
@@ -168,11 +168,11 @@ namespace Challenge_Maze
                     }
                 }
                 entireErrLogLines.Add(date + Environment.NewLine + errText + Environment.NewLine);
-                File.WriteAllLines(pttMzErrLog, entireErrLogLines.ToArray());
+                File.WriteAllLines(PathForSystem(pttMzErrLog), entireErrLogLines.ToArray());
 
                 string spttMzErrLog = ptdGameState + "\\Persistent Info\\" + programOnlyMazeFiles + "\\_Single Maze Error Log.txt";
 
-                List<string> entireErrLogLines_gs = File.ReadAllLines(spttMzErrLog).ToList();
+                List<string> entireErrLogLines_gs = File.ReadAllLines(PathForSystem(spttMzErrLog)).ToList();
 
                 if (numOfLinesForLogFiles != 0)
                 {
@@ -189,7 +189,7 @@ namespace Challenge_Maze
                     }
                 }
                 entireErrLogLines_gs.Add(date + Environment.NewLine + errText + Environment.NewLine);
-                File.WriteAllLines(spttMzErrLog, entireErrLogLines_gs.ToArray());
+                File.WriteAllLines(PathForSystem(spttMzErrLog), entireErrLogLines_gs.ToArray());
             }
         }
 

@@ -96,13 +96,13 @@ namespace Challenge_Maze
             lblChalkboard.Refresh();
         }
 
-        void Chalkboard(double tmeWait, string text)
+        void Chalkboard(double timeInSeconds_, string text)
         {
             lblChalkboard.Text = CaseInsenstiveReplace(text, newline, Environment.NewLine);
             lblChalkboard.Visible = true;
             AdjustChalkboardPosition();
             lblChalkboard.Refresh();
-            Wait(tmeWait);
+            Wait(timeInSeconds_);
         }
 
         void ChalkboardClear()
@@ -244,12 +244,12 @@ namespace Challenge_Maze
             return resultStr;
         }
 
-        static Image[] GetImgArry(string[] arryAnimFramesPaths)
+        static Image[] GetImgArry(string[] pathsOfImagesWithTickMarksToLocationsLikeThis)
         {
             int ix = 0;
-            var arryAnimFrames = new Image[arryAnimFramesPaths.Length];
+            var arryAnimFrames = new Image[pathsOfImagesWithTickMarksToLocationsLikeThis.Length];
 
-            foreach (string nextFramePtd in arryAnimFramesPaths)
+            foreach (string nextFramePtd in pathsOfImagesWithTickMarksToLocationsLikeThis)
             {
                 arryAnimFrames[ix] = GetImg(nextFramePtd);
                 ix++;
@@ -258,13 +258,13 @@ namespace Challenge_Maze
             return arryAnimFrames;
         }
 
-        static string GetStr_wZeroes(int lengthOfString, int num)
+        static string GetStr_wZeroes(int length, int number)
         {
             // get string with the leading zeroes filled in
-            string s = num.ToString(CultureInfo.InvariantCulture);
+            string s = number.ToString(CultureInfo.InvariantCulture);
 
-            // if the length is less than the lengthOfString, then add leading zeros
-            while (s.Length < lengthOfString)
+            // if the length is less than the length, then add leading zeros
+            while (s.Length < length)
             {
                 s = "0" + s;
             }
@@ -277,7 +277,7 @@ namespace Challenge_Maze
             try
             {
                 //from string to directoryInformation
-                DirectoryInfo dirInfo = new DirectoryInfo(ptd);
+                DirectoryInfo dirInfo = new DirectoryInfo(PathForSystem(ptd));
 
                 //get the files in the folder
                 var fileInfo = dirInfo.GetFiles();
@@ -306,7 +306,7 @@ namespace Challenge_Maze
         static DirectoryInfo[] GetDirectoryInfo(string ptd)
         {
             //from string to directoryInformation
-            DirectoryInfo dirInfo = new DirectoryInfo(ptd);
+            DirectoryInfo dirInfo = new DirectoryInfo(PathForSystem(ptd));
 
             //get the subfolders of the folder
             var directoryInfo = dirInfo.GetDirectories();
@@ -806,6 +806,7 @@ namespace Challenge_Maze
 
             // challenge chalkboard
             globalChallenge = cbdProblem;
+            globalChallengeType = challengeType;
 
             // player
             globalAnswer.Add("ROOM: " + Get1D(pttPlayer, 8));
@@ -842,6 +843,103 @@ namespace Challenge_Maze
                     ix++;
                 }
             }
+        }
+
+        static string GetStr_ChalkboardWordChallenge(string pttRoom)
+        {
+            return Get1D(pttScoring, idsCbdWord_challenge__) + Get1D(pttRoom, idrText);
+        }
+
+        static List<string> GetStrLst_WordAnswer(string pttRoom)
+        {
+            // any one of the words is a right answer
+            return Get1D(pttRoom, idrWordAnswer).Split('|').ToList();
+        }
+
+        static string[] GetStrArry_Numbers(string pttRoom)
+        {
+            // each entry is a number, or low~high from which a whole number is drawn
+            var random = new Random();
+            string[] nums = Get1D(pttRoom, idrNumbers).Split('|');
+
+            for (int i = 0; i < nums.Length; i++)
+            {
+                double num;
+                if (nums[i].Contains('~'))
+                {
+                    num = random.Next(Convert.ToInt32(nums[i].Split('~')[0], CultureInfo.InvariantCulture),
+                        Convert.ToInt32(nums[i].Split('~')[1], CultureInfo.InvariantCulture) + 1);
+                }
+                else
+                {
+                    num = Convert.ToDouble(nums[i], CultureInfo.InvariantCulture);
+                }
+
+                // the challenge factor the player chose on the New Game screen
+                if (Get1D(pttRoom, idrNumsChallengeFactor).ToUpper() == yes.ToUpper())
+                {
+                    num = Calc.Multiplication(num, Get1DInt(GetStr_PttPlayer(), idpChallengeFactor));
+                }
+
+                nums[i] = num.ToString(CultureInfo.InvariantCulture);
+            }
+
+            return nums;
+        }
+
+        static string GetStr_FormulaWithNums(string formula, string[] nums)
+        {
+            // put each number in place of its NUM token
+            string[] numTokens = { NUM1, NUM2, NUM3, NUM4, NUM5, NUM6, NUM7, NUM8, NUM9 };
+            string[] formulaParts = formula.Split('|');
+
+            for (int i = 0; i < formulaParts.Length; i++)
+            {
+                for (int n = 0; n < nums.Length && n < numTokens.Length; n++)
+                {
+                    if (formulaParts[i] == numTokens[n])
+                    {
+                        formulaParts[i] = nums[n];
+                    }
+                }
+            }
+
+            return UnSplit(formulaParts, '|');
+        }
+
+        static double GetDbl_NumAnswer(string[] formulaParts)
+        {
+            // a number, then pairs of operator and number, worked from left to right
+            double result = Convert.ToDouble(formulaParts[0], CultureInfo.InvariantCulture);
+
+            for (int i = 1; i + 1 < formulaParts.Length; i += 2)
+            {
+                double num = Convert.ToDouble(formulaParts[i + 1], CultureInfo.InvariantCulture);
+                switch (formulaParts[i])
+                {
+                    case "+": result = Calc.Addition(result, num); break;
+                    case "-": result = Calc.Subtraction(result, num); break;
+                    case "x": result = Calc.Multiplication(result, num); break;
+                    case "/": result = Calc.Division(result, num); break;
+                    case "%": result = Calc.DivisionRemainder(result, num); break;
+                }
+            }
+
+            // rounded as the player's input is
+            return Calc.Round(result, Get1DInt(pttScoring, idsSignificantDecimalDigits));
+        }
+
+        static string GetStr_ChalkboardNumChallenge(string pttRoom, string[] nums)
+        {
+            string[] numTokens = { NUM1, NUM2, NUM3, NUM4, NUM5, NUM6, NUM7, NUM8, NUM9 };
+            string text = Get1D(pttRoom, idrText);
+
+            for (int n = 0; n < nums.Length && n < numTokens.Length; n++)
+            {
+                text = text.Replace(numTokens[n], nums[n]);
+            }
+
+            return Get1D(pttScoring, idsCbdNumber_challenge__) + text;
         }
 
         void PrepLighting(string pttRoom)
@@ -940,6 +1038,80 @@ namespace Challenge_Maze
                 SetPassageRightImage(westPassage, west, pttRoom);
                 SetPassageLeftImage(eastPassage, east, pttRoom);
             }
+        }
+
+        void PrepDecorations(string pttRoom, string direction)
+        {
+            // show the decorations of the nsew walls - both layers
+            // adjust for Player's direction, as the passages are
+            ArrangeDecorations(direction, Get1D(pttRoom, idrDeco1North), Get1D(pttRoom, idrDeco1East)
+                , Get1D(pttRoom, idrDeco1West), Get1D(pttRoom, idrDeco1South)
+                , pBxDeco1Back, pBxDeco1Right, pBxDeco1Left);
+            ArrangeDecorations(direction, Get1D(pttRoom, idrDeco2North), Get1D(pttRoom, idrDeco2East)
+                , Get1D(pttRoom, idrDeco2West), Get1D(pttRoom, idrDeco2South)
+                , pBxDeco2Back, pBxDeco2Right, pBxDeco2Left);
+        }
+
+        void ArrangeDecorations(string direction, string northDeco, string eastDeco
+            , string westDeco, string southDeco
+            , PictureBox pBxBack, PictureBox pBxRight, PictureBox pBxLeft)
+        {
+            // the wall behind the player is not shown
+            if (direction.ToUpper() == north.ToUpper())
+            {
+                SetDecorationImage(northDeco, _back, pBxBack);
+                SetDecorationImage(eastDeco, _right, pBxRight);
+                SetDecorationImage(westDeco, _left, pBxLeft);
+            }
+
+            if (direction.ToUpper() == east.ToUpper())
+            {
+                SetDecorationImage(eastDeco, _back, pBxBack);
+                SetDecorationImage(southDeco, _right, pBxRight);
+                SetDecorationImage(northDeco, _left, pBxLeft);
+            }
+
+            if (direction.ToUpper() == west.ToUpper())
+            {
+                SetDecorationImage(westDeco, _back, pBxBack);
+                SetDecorationImage(northDeco, _right, pBxRight);
+                SetDecorationImage(southDeco, _left, pBxLeft);
+            }
+
+            if (direction.ToUpper() == south.ToUpper())
+            {
+                SetDecorationImage(southDeco, _back, pBxBack);
+                SetDecorationImage(westDeco, _right, pBxRight);
+                SetDecorationImage(eastDeco, _left, pBxLeft);
+            }
+        }
+
+        void SetDecorationImage(string decoration, string wall, PictureBox pBx)
+        {
+            if (decoration.ToUpper() == none.ToUpper() || decoration == "")
+            {
+                ShowImageClear(pBx);
+            }
+            else
+            {
+                ShowImage(pBx, GetImg(ptdDecoration + "\\" + decoration + "\\" + decoration + wall + imgExt));
+            }
+        }
+
+        void AddDeco(string pttRoom)
+        {
+            // put the decoration to add on the second layer of each listed wall
+            string decoToAdd = Get1D(pttRoom, idrDecoToAdd);
+
+            foreach (string cardinal in Get1D(pttRoom, idrDecoToAddCardinals).Split('|'))
+            {
+                if (cardinal.ToUpper() == north.ToUpper()) { Write1D(idrDeco2North, decoToAdd, pttRoom); }
+                if (cardinal.ToUpper() == east.ToUpper()) { Write1D(idrDeco2East, decoToAdd, pttRoom); }
+                if (cardinal.ToUpper() == south.ToUpper()) { Write1D(idrDeco2South, decoToAdd, pttRoom); }
+                if (cardinal.ToUpper() == west.ToUpper()) { Write1D(idrDeco2West, decoToAdd, pttRoom); }
+            }
+
+            PrepDecorations(pttRoom, Get1D(GetStr_PttPlayer(), 11));
         }
 
         int GetInt_passageTypeIndex(string directional)
@@ -1309,6 +1481,86 @@ namespace Challenge_Maze
                     }
 
                     ShowImage(pBxChestContentsRearRight, chstContntsImgRar_R);
+                }
+            }
+        }
+
+        void SetChestFrontRight(string chestInfo, string directional, string pttRoom)
+        {
+            // D2: get chest room type 
+            var chesttypeindex = GetInt_ChestTypeIndex(directional);
+
+            //get the number stored for the room type
+            var type = Get1D(pttRoom, chesttypeindex);
+
+            var FrontRight = ptdChests + "\\" + type + "\\" + type + _chest_Front_Right +
+                             imgExt;
+
+
+            if (chestInfo.ToUpper() == none.ToUpper() || chestInfo == "")
+            {
+                ShowImageClear(pBxChestFrontRight);
+                ShowImageClear(pBxChestContentsFrontRight);
+            }
+            else
+            {
+                //SHOW CHEST
+                ShowImage(pBxChestFrontRight, GetImg(FrontRight));
+                {
+                    // show the contents of the chest for this chest
+                    System.Drawing.Image chstContntsImgFrnt_R;
+
+                    if (chestInfo.ToUpper() == empty.ToUpper())
+                    {
+                        chstContntsImgFrnt_R = Challenge_Maze.Properties.Resources.clear;
+                    }
+                    else
+                    {
+                        chstContntsImgFrnt_R = GetImg(ptdChestContents
+                            + "\\" + chestInfo + "\\" + chestInfo + _front_Right + imgExt);
+                    }
+
+                    ShowImage(pBxChestContentsFrontRight, chstContntsImgFrnt_R);
+                }
+            }
+        }
+
+        void SetChestFrontLeft(string chestInfo, string directional, string pttRoom)
+        {
+            // D2: get chest room type 
+            var chesttypeindex = GetInt_ChestTypeIndex(directional);
+
+            //get the number stored for the room type
+            var type = Get1D(pttRoom, chesttypeindex);
+
+            var FrontLeft = ptdChests + "\\" + type + "\\" + type + _chest_Front_Left +
+                            imgExt;
+
+
+            if (chestInfo.ToUpper() == none.ToUpper() || chestInfo == "")
+            {
+                ShowImageClear(pBxChestFrontLeft);
+                ShowImageClear(pBxChestContentsFrontLeft);
+            }
+            else
+            {
+                //SHOW CHEST
+                ShowImage(pBxChestFrontLeft, GetImg(FrontLeft));
+                {
+                    // show the contents of the chest for this chest
+                    System.Drawing.Image chstContntsImgFrnt_L;
+
+                    if (chestInfo.ToUpper() == empty.ToUpper())
+                    {
+                        chstContntsImgFrnt_L = Challenge_Maze.Properties.Resources.clear;
+                    }
+                    else
+                    {
+                        chstContntsImgFrnt_L = GetImg(ptdChestContents
+                            + "\\" + chestInfo + "\\" + chestInfo + _front_Left + imgExt);
+                    }
+
+                    ShowImage(pBxChestContentsFrontLeft, chstContntsImgFrnt_L);
                 }
             }
         }
