@@ -437,7 +437,11 @@ namespace Challenge_Maze
         private static void LaunchHelpSite(string url = "http://www.game-help.example")
         {
             MessageBox.Show(string.Format("LAUNCHING WEBSITE:\n\n{0}\n\nThis game will now try to launch the\nwebsite in your default web browser.", url));
-            System.Diagnostics.Process.Start(url);
+            // Mono's shell execute of a URL runs no browser off Windows, so xdg-open is called there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", url);
+            else
+                System.Diagnostics.Process.Start(url);
         }
 
         private void SolveOn()
@@ -495,6 +499,8 @@ namespace Challenge_Maze
 
             // Reset Board
             ChalkboardClear();
+            SolveOff();
+            ContinueOff();
 
             // Reset Swtiches
             ResetSwitches();
