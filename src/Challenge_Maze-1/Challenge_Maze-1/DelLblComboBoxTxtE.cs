@@ -90,6 +90,8 @@ namespace Challenge_Maze
                     txt.Dispose();
                 }
             }
+            // The keys go back to the form when the box that had them is gone.
+            Focus();
         }
     }
 }
