@@ -108,7 +108,7 @@ namespace Challenge_Maze.Tests
                 game.Type("tBxLoad", "open sesame");
                 game.Click("btnLoad");
                 Assert.Equal(new[] { "2", "10" }, new[] { game.Player(8), game.Player(5) });
-                Assert.Equal("2", game.Line(Multiplayer, 5));
+                Assert.Equal(new[] { "1", "2" }, new[] { game.Line(Multiplayer, 2), game.Line(Multiplayer, 5) });
                 Assert.Contains("Name: Ada - Load Game", game.Log(PlayerLog));
                 Assert.False(game.TitleScreen);
             }

@@ -25,6 +25,10 @@ namespace Challenge_Maze.Tests
                 Assert.Equal("130", game.Player(5));
                 Assert.True(game.TitleScreen);
                 Assert.Empty(game.Boxes);
+                Assert.Contains("Challenge Solved", game.Log(@"Data/Game State/Persistent Info/_programONLYMazeFiles/_Single Maze Player Log.txt"));
+                Assert.Contains("Challenge Solved", game.Log(@"Data/Mazes/Sample Maze/Persistent Info/_programONLYMazeFiles/_Single Maze Player Log.txt"));
+                Assert.Contains("Challenge Solved", game.Log(@"Data/,env/sys/_programONLYFiles/_General Player Log.txt"));
+                Assert.Equal("", game.Log(@"Data/,env/sys/_programONLYFiles/_General Error Log.txt"));
             }
         }
     }
