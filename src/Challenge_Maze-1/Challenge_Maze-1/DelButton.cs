@@ -32,6 +32,10 @@ namespace Challenge_Maze
                     btn.Dispose();
                 }
             }
+            // The keys go back to the form when the button that had them is gone.
+            if(!ContainsFocus){
+                Focus();
+            }
         }
     }
 }

@@ -91,7 +91,9 @@ namespace Challenge_Maze
                 }
             }
             // The keys go back to the form when the box that had them is gone.
-            Focus();
+            if(!ContainsFocus){
+                Focus();
+            }
         }
     }
 }
