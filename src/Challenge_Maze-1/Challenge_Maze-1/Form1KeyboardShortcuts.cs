@@ -20,17 +20,10 @@ namespace Challenge_Maze
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
             // The arrows walk only while the player may move; otherwise they
             // keep their normal meaning (e.g. in the answer box).
-            if (readyToMove && keyData == Keys.Up){
-                MoveThroughPassage(keyStrForward);
-                return true;}
-            if (readyToMove && keyData == Keys.Left){
-                MoveThroughPassage(keyStrLeft);
-                return true;}
-            if (readyToMove && keyData == Keys.Right){
-                MoveThroughPassage(keyStrRight);
-                return true;}
-            if (readyToMove && keyData == Keys.Down){
-                MoveThroughPassage(keyStrBack);
+            string keyStr = keyData == Keys.Up ? keyStrForward : keyData == Keys.Left ? keyStrLeft :
+                keyData == Keys.Right ? keyStrRight : keyData == Keys.Down ? keyStrBack : null;
+            if (readyToMove && keyStr != null){
+                MoveThroughPassage(keyStr);
                 return true;}
             if (keyData == Keys.Escape){
                 EscapeMenus();

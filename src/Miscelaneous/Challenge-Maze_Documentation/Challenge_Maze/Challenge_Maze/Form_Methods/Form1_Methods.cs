@@ -862,6 +862,9 @@ namespace Challenge_Maze
             var random = new Random();
             string[] nums = Get1D(pttRoom, idrNumbers).Split('|');
 
+            // the challenge factor the player chose on the New Game screen
+            bool timesChallengeFactor = Get1D(pttRoom, idrNumsChallengeFactor).ToUpper() == yes.ToUpper();
+
             for (int i = 0; i < nums.Length; i++)
             {
                 double num;
@@ -875,8 +878,7 @@ namespace Challenge_Maze
                     num = Convert.ToDouble(nums[i], CultureInfo.InvariantCulture);
                 }
 
-                // the challenge factor the player chose on the New Game screen
-                if (Get1D(pttRoom, idrNumsChallengeFactor).ToUpper() == yes.ToUpper())
+                if (timesChallengeFactor)
                 {
                     num = Calc.Multiplication(num, Get1DInt(GetStr_PttPlayer(), idpChallengeFactor));
                 }
