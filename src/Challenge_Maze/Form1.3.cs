@@ -434,9 +434,11 @@ namespace Challenge_Maze
             aboutIsVisible = false;
         }
 
-        private static void LaunchHelpSite(string url = "http://www.game-help.example")
+        private void LaunchHelpSite(string url = "http://www.game-help.example")
         {
             MessageBox.Show(string.Format("LAUNCHING WEBSITE:\n\n{0}\n\nThis game will now try to launch the\nwebsite in your default web browser.", url));
+            // The keys go back to the form when the box that had them is closed.
+            if (!ContainsFocus) { Focus(); }
             // Mono's shell execute of a URL runs no browser off Windows, so xdg-open is called there.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
                 System.Diagnostics.Process.Start("xdg-open", url);

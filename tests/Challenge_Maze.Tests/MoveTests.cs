@@ -126,7 +126,7 @@ namespace Challenge_Maze.Tests
         }
 
         [Fact]
-        public void F4WithABadWebPageUrlShowsTheError()
+        public void F4WithABadWebPageUrlShowsTheErrorAndGivesTheKeysBack()
         {
             using (var game = new GameDriver(g => g.SetLine(GameDriver.Maze + "0001.txt", 167, "ftp://rooms.example")))
             {
@@ -135,6 +135,11 @@ namespace Challenge_Maze.Tests
 
                 Assert.Contains(game.Boxes, box => box.Contains("ERROR NAME: WEB PAGE URL") && box.Contains("ftp://rooms.example"));
                 Assert.False(File.Exists(game.Path_("xdg-open.log")));
+
+                // Once the box is closed the keys reach the form again.
+                Assert.True(game.Form.ContainsFocus);
+                game.Key(Keys.Up);
+                Assert.Equal("2", game.Player(8));
             }
         }
     }

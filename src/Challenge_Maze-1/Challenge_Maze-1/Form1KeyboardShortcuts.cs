@@ -58,7 +58,9 @@ namespace Challenge_Maze
                 errArry.Add(new object[] { errWebPageURL, true });
                 errArry.Add(new object[] { keyWebPageURL, true });
                 errArry.Add(new object[] { errWebPageURLEnd, false });
-                ErrMessageBox(errArry, true);}
+                ErrMessageBox(errArry, true);
+                if (!ContainsFocus){
+                    Focus();}}
         }
 
         // The passage's cardinal follows the player's facing, clockwise from
