@@ -39,7 +39,8 @@ internal class Copy
                 oSourceFiles = oSourceFolder.GetFiles();
                 foreach (FileInfo fileInfo in oSourceFiles)
                 {
-                    CpyFile(fileInfo.FullName, Path.Combine(targetFolderPath, fileInfo.Name), optionOverwrite);
+                    if (optionOverwrite || !File.Exists(Path.Combine(targetFolderPath, fileInfo.Name)))
+                        CpyFile(fileInfo.FullName, Path.Combine(targetFolderPath, fileInfo.Name), optionOverwrite);
                 }
                 if (optionSubFolders)
                 {
@@ -124,7 +125,10 @@ internal class Copy
                     File.WriteAllText(targetTextfilePath, appendedText + takenText);
                     File.WriteAllText(sourceTextfilePath, "");
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    throw new Exception("Problem Moving Source Textfile Path: |" + sourceTextfilePath + @"*" + Environment.NewLine + "To Target Textfile Path: |" + targetTextfilePath);
+                }
             }
             else
             {

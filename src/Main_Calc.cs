@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 public class Calc
@@ -22,7 +23,7 @@ public class Calc
     /// <returns>double</returns>
     public static double Round(double input, int numOfDigits)
     {
-        string inputStr = input.ToString();
+        string inputStr = input.ToString(CultureInfo.InvariantCulture);
         int num2left = 0;
         /// The number of charcters before the decimal should not count against rounding.
         if (inputStr.Contains("."))
@@ -33,7 +34,7 @@ public class Calc
             inputStr = inputStr.Substring(0, inputStr.IndexOf(".") + 1 + numOfDigits);
 
             int workingDigitsInt = Convert.ToInt16(workingDigits);
-            string workingDigitsTransformer = @"0.";
+            string workingDigitsTransformer = numOfDigits == 0 ? "" : @"0.";
             switch (workingDigitsInt)
             {
                 case 0:
@@ -53,12 +54,12 @@ public class Calc
                     for (int i = 1; i < numOfDigits; i++)
                         workingDigitsTransformer = workingDigitsTransformer + "0";
                     workingDigitsTransformer = workingDigitsTransformer + "1";
-                    double workingTransformerDou = double.Parse(workingDigitsTransformer);
-                    inputStr = (Addition(Convert.ToDouble(inputStr), workingTransformerDou)).ToString();
+                    double workingTransformerDou = double.Parse(workingDigitsTransformer, CultureInfo.InvariantCulture);
+                    inputStr = (Addition(Convert.ToDouble(inputStr, CultureInfo.InvariantCulture), input < 0 ? -workingTransformerDou : workingTransformerDou)).ToString(CultureInfo.InvariantCulture);
                     break;
             }
         }
-        return Convert.ToDouble(inputStr);
+        return Convert.ToDouble(inputStr, CultureInfo.InvariantCulture);
     }
     public static double WholeNumber(double numberWithFractionalParts)
     {

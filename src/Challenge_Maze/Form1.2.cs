@@ -735,7 +735,7 @@ namespace Challenge_Maze
         private void DelGroupBox(string namePart)
         {
 
-            foreach (GroupBox gb in Controls.OfType<GroupBox>())
+            foreach (GroupBox gb in Controls.OfType<GroupBox>().ToList())
             {
                 if(gb.Name.Contains(namePart))
                 gb.Dispose();

@@ -299,7 +299,7 @@ namespace Challenge_Maze
                     File.WriteAllLines(PathForSystem(path), lines);
                     b_accessDenied = false;
                 }
-                catch (FileLoadException)
+                catch (IOException e) when (!(e is FileNotFoundException || e is DirectoryNotFoundException))
                 {
                     if (i_accessAttempts > millisecondsToTryAccessing)
                     {
@@ -336,7 +336,7 @@ namespace Challenge_Maze
                     lines.AddRange(File.ReadAllLines(PathForSystem(path)));
                     b_accessDenied = false;
                 }
-                catch (FileLoadException)
+                catch (IOException e) when (!(e is FileNotFoundException || e is DirectoryNotFoundException))
                 {
                     if (i_accessAttemptCount > millisecondsToTryAccessing)
                     {

@@ -1,5 +1,8 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,13 +12,15 @@ namespace Challenge_Maze.Tests
     {
         const string Room3 = GameDriver.Maze + "0003.txt";
         const string Template = @"Data/,env/sys/_programONLYFiles/_Player.txt";
+        const string Scoring = GameDriver.Maze + "Persistent Info/Single Maze Scoring And Solving.txt";
 
         [Fact]
         public void RightWordScoresEmptiesChestsOpensPassagesAndAddsDecoration()
         {
             using (var game = new GameDriver(g =>
             {
-                // A second chest that holds nothing to score.
+                // A score that grows past 16 bits, and a second chest that holds nothing to score.
+                g.SetLine(Template, 5, "32700");
                 g.SetLine(GameDriver.Maze + "0002.txt", 116, "Empty");
                 g.SetLine(GameDriver.Maze + "0002.txt", 128, "Wooden");
             }))
@@ -24,7 +29,7 @@ namespace Challenge_Maze.Tests
                 game.Key(Keys.Up);
                 game.Answer("PIANO");
 
-                Assert.Equal("80", game.Player(5)); // 10 found room + 20 challenge + 50 gold
+                Assert.Equal("32780", game.Player(5)); // 10 found room + 20 challenge + 50 gold
                 Assert.Equal("Empty", game.Room(2, 119));
                 Assert.Equal("Empty", game.Room(2, 116));
                 Assert.Equal("Open", game.Room(2, 5));
@@ -55,7 +60,7 @@ namespace Challenge_Maze.Tests
             }
         }
 
-        static GameDriver InRoom3(string numbers, string factor, string formula, string level = null)
+        static GameDriver InRoom3(string numbers, string factor, string formula, Action<GameDriver> prepare = null)
         {
             return new GameDriver(g =>
             {
@@ -63,6 +68,7 @@ namespace Challenge_Maze.Tests
                 g.SetLine(Room3, 41, numbers);
                 g.SetLine(Room3, 44, factor);
                 g.SetLine(Room3, 47, formula);
+                prepare?.Invoke(g);
             });
         }
 
@@ -99,6 +105,46 @@ namespace Challenge_Maze.Tests
                 Assert.Equal("0", game.Player(5));
                 game.Answer("3.33");
                 Assert.Equal("30", game.Player(5));
+            }
+        }
+
+        [Fact]
+        public void RoundingGoesAwayFromZeroAndToAWholeNumberWithNoDigits()
+        {
+            using (var game = InRoom3("1|3.355", "No", "NUM1|-|NUM2"))
+            {
+                game.NewGame();
+                game.Answer("-2.36");
+                Assert.Equal("30", game.Player(5));
+            }
+            using (var game = InRoom3("7|2", "No", "NUM1|/|NUM2", g => g.SetLine(Scoring, 47, "0")))
+            {
+                game.NewGame();
+                game.Answer("4");
+                Assert.Equal("30", game.Player(5));
+            }
+        }
+
+        [Fact]
+        public void ACommaCultureReadsTheDataAndTheAnswerWithADecimalPoint()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var game = InRoom3("8|2|3", "No", "NUM1|+|NUM2|/|NUM3", g => g.SetLine(@"Data/,env/General Layout And Font.txt", 74, "18.5|Bold|230~230~230|24~24~24|")))
+                {
+                    Assert.Equal(18.5f, game.Get<Button>("btnTitleNewGame").Font.Size);
+                    game.NewGame();
+                    game.Answer("3.3");
+                    Assert.Contains("More than that.", game.Chalkboard);
+                    game.Answer("3.33");
+                    Assert.Equal("30", game.Player(5));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 

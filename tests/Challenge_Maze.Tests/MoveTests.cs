@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,6 +28,31 @@ namespace Challenge_Maze.Tests
 
                 game.Key(Keys.Down);
                 Assert.Equal(new[] { "2", "North", "20" }, new[] { game.Player(8), game.Player(11), game.Player(5) });
+            }
+        }
+
+        static void Locked(GameDriver game, string file, FileShare share, Action action)
+        {
+            var stream = new FileStream(game.Path_(file), FileMode.Open, FileAccess.Read, share);
+            using (new System.Threading.Timer(_ => stream.Dispose(), null, 1000, Timeout.Infinite))
+                action();
+            stream.Dispose();
+        }
+
+        [Fact]
+        public void AFileLockedForAMomentIsWaitedFor()
+        {
+            using (var game = new GameDriver(g => g.SetLine(@"Data/,env/General Program Defaults.txt", 29, "5000")))
+            {
+                game.NewGame();
+                // Held by another reader for a second: the room's image while it is drawn, then the player's file while it is written.
+                Locked(game, "Data/Rooms/Stone/Stone Room.png", FileShare.None, () => game.Key(Keys.Up));
+                Assert.Equal("2", game.Player(8));
+                Assert.Empty(game.Boxes);
+
+                game.Key(Keys.Escape);
+                Locked(game, "Data/Game State/0001.txt", FileShare.Read, () => game.Key(Keys.Down));
+                Assert.Equal("1", game.Player(8));
             }
         }
 

@@ -15,7 +15,7 @@ namespace Challenge_Maze
             int time;
             try
             {
-                time = Convert.ToInt32(Convert.ToDouble(part.Split('~')[index])) *
+                time = Convert.ToInt32(Convert.ToDouble(part.Split('~')[index], CultureInfo.InvariantCulture)) *
                        GetInt_TimeFactor(pttGeneral, idgTmeGeneral);
             }
             catch (Exception)

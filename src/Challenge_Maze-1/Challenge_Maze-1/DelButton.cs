@@ -7,7 +7,7 @@ namespace Challenge_Maze
     {
         private void DelButton(string namePart)
         {
-            foreach(var btn in Controls.OfType<Button>()){
+            foreach(var btn in Controls.OfType<Button>().ToList()){
                 if(btn.Name.Contains(namePart)){
                     btn.Dispose();
                 }

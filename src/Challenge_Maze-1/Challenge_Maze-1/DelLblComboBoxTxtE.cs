@@ -7,7 +7,7 @@ namespace Challenge_Maze
     {
         private void DelLabel(string namePart)
         {
-            foreach(var label in Controls.OfType<Label>()){
+            foreach(var label in Controls.OfType<Label>().ToList()){
                 if(label.Name.Contains(namePart)){
                     label.Dispose();
                 }
@@ -36,7 +36,7 @@ namespace Challenge_Maze
 
         private void DelComboBox(string namePart)
         {
-            foreach(var cmb in Controls.OfType<ComboBox>()){
+            foreach(var cmb in Controls.OfType<ComboBox>().ToList()){
                 if(cmb.Name.Contains(namePart)){
                     cmb.Dispose();
                 }
@@ -65,7 +65,7 @@ namespace Challenge_Maze
 
         private void DelTextBox(string namePart)
         {
-            foreach(var txt in Controls.OfType<TextBox>()){
+            foreach(var txt in Controls.OfType<TextBox>().ToList()){
                 if(txt.Name.Contains(namePart)){
                     txt.Dispose();
                 }

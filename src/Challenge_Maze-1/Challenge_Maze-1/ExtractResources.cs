@@ -124,7 +124,7 @@ namespace Challenge_Maze
                     }
                     // 20220107:  The file cannot be readed due to being locked by the
                     // writer and this program must wait until the file can be readed.
-                    catch (FileLoadException)
+                    catch (IOException e) when (!(e is FileNotFoundException || e is DirectoryNotFoundException))
                     {
                         if (i >= millisecondsToTryAccessing)
                         {

@@ -336,7 +336,7 @@ namespace Challenge_Maze
             if (lineEntry == "")
                 return 0;
             else
-                return System.Convert.ToDouble(lineEntry);
+                return System.Convert.ToDouble(lineEntry, System.Globalization.CultureInfo.InvariantCulture);
         }
         #endregion
     }

@@ -125,7 +125,7 @@ namespace Challenge_Maze
         {
             double dblScore = Convert.ToDouble(Get1D(pttI: pttPlayer, idx: idpScore));
 
-            int intScoreWP = Convert.ToInt16(Calc.Addition(mainVal: dblScore, factor: points));
+            int intScoreWP = Convert.ToInt32(Calc.Addition(mainVal: dblScore, factor: points));
 
             Write1D(rowSubscript: idpScore,
                 stringToWrite: intScoreWP.ToString(provider: System.Globalization.CultureInfo.InvariantCulture),

@@ -237,7 +237,7 @@ namespace Challenge_Maze
                 {
                     if (tBx.Name == "tBxInput")
                     {
-                        if (double.TryParse(GetStr_InputFormatted(tBx.Text.Replace(",", "")), out inputDouble))
+                        if (double.TryParse(GetStr_InputFormatted(tBx.Text.Replace(",", "")), NumberStyles.Float, CultureInfo.InvariantCulture, out inputDouble))
                         {
                             playerGuess = tBx.Text.Replace(",", "");
 
@@ -309,7 +309,7 @@ namespace Challenge_Maze
 
                 if (Get1D(rawChallenger, idrChallengeType).ToUpper() == number.ToUpper())
                 {
-                    if (double.TryParse(playerGuess, out inputDouble))
+                    if (double.TryParse(playerGuess, NumberStyles.Float, CultureInfo.InvariantCulture, out inputDouble))
                     {
                         if (Get1D(pttScoring, idsHigherOrLowerHint).ToUpper() == yes.ToUpper())
                         {
@@ -338,7 +338,7 @@ namespace Challenge_Maze
         {
             try
             {
-                return Calc.Round(Convert.ToDouble(input), Get1DInt(pttScoring, idsSignificantDecimalDigits))
+                return Calc.Round(Convert.ToDouble(input, CultureInfo.InvariantCulture), Get1DInt(pttScoring, idsSignificantDecimalDigits))
                 .ToString(CultureInfo.InvariantCulture);
             }
             catch
