@@ -54,7 +54,7 @@ namespace Challenge_Maze
                             numOfPlayersFinished = Get1DInt(pttMultiplayer, 8);
 
                             WriteToPlayerLog(
-                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Load Game" + Environment.NewLine +
+                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Load Game" + Environment.NewLine +
                             GetStrIndividualInfo()
                             );
 
@@ -360,7 +360,7 @@ namespace Challenge_Maze
             RestartGame();
 
             WriteToPlayerLog(
-                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) +  " - End Game" + Environment.NewLine +
+                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) +  " - End Game" + Environment.NewLine +
                             GetStrIndividualInfo()
                             );
         }
@@ -372,18 +372,18 @@ namespace Challenge_Maze
 
             foreach (FileInfo playerFile in GetFileInfo(ptdGameState))
             {
-                string done = Get1D(playerFile.FullName, 14);
+                string done = Get1D(playerFile.FullName, idpFinished);
                 if (done == "")
                 {
                     done = no;
                 }
 
                 str = str +
-                "\tLocation: " + Get1D(playerFile.FullName, 8) +
-                " || Points: " + Get1D(playerFile.FullName, 5) +
-                " || Chlng. Factor: " + Get1D(playerFile.FullName, 17) +
+                "\tLocation: " + Get1D(playerFile.FullName, idpLocationNum) +
+                " || Points: " + Get1D(playerFile.FullName, idpScore) +
+                " || Chlng. Factor: " + Get1D(playerFile.FullName, idpChallengeFactor) +
                 " || Finished?: " + done +
-                bar2 + Get1D(playerFile.FullName, 2) +
+                bar2 + Get1D(playerFile.FullName, idpName) +
                 Environment.NewLine;
             }
 
@@ -435,7 +435,7 @@ namespace Challenge_Maze
             }
 
             WriteToPlayerLog(
-                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Player Turn Change to: " + Get1D(GetStr_PttPlayer(), 2) + " #" + currentPlayerNum.ToString(CultureInfo.InvariantCulture) + Environment.NewLine +
+                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Player Turn Change to: " + Get1D(GetStr_PttPlayer(), idpName) + " #" + currentPlayerNum.ToString(CultureInfo.InvariantCulture) + Environment.NewLine +
                             GetStrIndividualInfo()
                             );
 
@@ -467,7 +467,7 @@ namespace Challenge_Maze
                 {
 
                     WriteToPlayerLog(
-                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Game Reccurence" + Environment.NewLine +
+                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Game Reccurence" + Environment.NewLine +
                             GetStrIndividualInfo()
                             );
                     DelDirectoryContents(ptdSaves + "\\" + GetStr_SaveFileName());
@@ -485,7 +485,7 @@ namespace Challenge_Maze
 
                     ErrMessageBox(errMsgLst, true);
                     WriteToPlayerLog(
-                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Failed Copy Files" + Environment.NewLine +
+                            Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Failed Copy Files" + Environment.NewLine +
                             GetStrIndividualInfo()
                     );
                 }
@@ -513,7 +513,7 @@ namespace Challenge_Maze
                                 {
 
                                     WriteToPlayerLog(
-                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Game Original (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
+                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Game Original (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
                                         GetStrIndividualInfo()
                                     );
                                     MakeDirectoryContents(ptdGameState, ptdSaves + "\\" + Get1D(pttGameId, 1));
@@ -530,7 +530,7 @@ namespace Challenge_Maze
 
                                     ErrMessageBox(errMsgLst, false);
                                     WriteToPlayerLog(
-                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Failed Short Pass (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
+                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Failed Short Pass (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
                                         GetStrIndividualInfo()
                                     );
                                     tBxGameSave.Text = "";
@@ -546,7 +546,7 @@ namespace Challenge_Maze
 
                                 ErrMessageBox(errMsgLst, true);
                                 WriteToPlayerLog(
-                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Failed Different Pass (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
+                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Failed Different Pass (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
                                         GetStrIndividualInfo()
                                 );
                                 tBxGameSave.Text = "";
@@ -563,7 +563,7 @@ namespace Challenge_Maze
 
                             ErrMessageBox(errMsgLst, true);
                             WriteToPlayerLog(
-                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2) + " - Save Failed Unknown (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
+                                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName) + " - Save Failed Unknown (Password Entered Was: " + new string('*', tBxGameSave.Text.Length) + ")" + Environment.NewLine +
                                         GetStrIndividualInfo()
                             );
                             tBxGameSave.Text = "";

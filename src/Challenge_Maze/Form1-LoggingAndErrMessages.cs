@@ -79,7 +79,7 @@ namespace Challenge_Maze
         private void WriteToPlayerLog_Header()
         {
             WriteToPlayerLog(
-                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), 2)
+                        Time.StampFormattedForFilename() + dashSpace + Get1D(pttGameId, 1) + dashSpace + globalMazeType + " - Name: " + Get1D(GetStr_PttPlayer(), idpName)
                         );
         }
 

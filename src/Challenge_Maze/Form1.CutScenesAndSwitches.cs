@@ -79,7 +79,7 @@ namespace Challenge_Maze
             List<string> secretTypeNames = new List<string>();
             string pttSecrets = GetStr_PttSecrets();
             string[] arrfSecrets = ReadFileAllLines(pttSecrets);
-            for (int i = 1; i <= arrfSecrets.Length - 1 - 7; i += secretTypeIncrement)
+            for (int i = 1; i <= arrfSecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
                 secretTypeNames.Add(arrfSecrets[i]);
             }
@@ -189,7 +189,7 @@ namespace Challenge_Maze
         private void Ending(string exitRoom)
         {
             // Mark the player as escaped and display the exit room.
-            Write1D(14, yes, GetStr_PttPlayer()); // player .ptt Escaped
+            Write1D(idpFinished, yes, GetStr_PttPlayer()); // player .ptt Escaped
             ShowRoom(1, GetStr_PttRoom(), GetStr_PttPlayer());
 
             // Run strings as commands based on exit and FinishStart position info.
@@ -254,7 +254,7 @@ namespace Challenge_Maze
             // Count secret types.
             string tempString = "";
             string[] arrfSecrets = ReadFileAllLines(GetStr_PttSecrets());
-            for (int secretTypesTotal = 1; secretTypesTotal < arrfSecrets.Length - 8; secretTypesTotal += secretTypeIncrement)
+            for (int secretTypesTotal = 1; secretTypesTotal < arrfSecrets.Length - linesOfSecretsFileEndPart; secretTypesTotal += secretTypeIncrement)
             {
                 tempString += "|" + arrfSecrets[secretTypesTotal];
             }
@@ -282,7 +282,7 @@ namespace Challenge_Maze
             int pointsHigh = Get1DInt32(pttFinishStart, idfPointsHigh);
             int pointsMed = Get1DInt32(pttFinishStart, idfPointsMed);
             int pointsLow = Get1DInt32(pttFinishStart, idfPointsLow);
-            int points = Get1DInt32(GetStr_PttPlayer(), 5);
+            int points = Get1DInt32(GetStr_PttPlayer(), idpScore);
 
             // Run command.
             if (points >= pointsLow && points < pointsMed) { CutScene(sceneLow); }
@@ -304,7 +304,7 @@ namespace Challenge_Maze
             // For each secret.
             int secretIndex = 1;
             string[] arrfSecrets = ReadFileAllLines(GetStr_PttSecrets());
-            for (; secretIndex < arrfSecrets.Length - 8; secretIndex += secretTypeIncrement)
+            for (; secretIndex < arrfSecrets.Length - linesOfSecretsFileEndPart; secretIndex += secretTypeIncrement)
             {
                 string secretName = arrfSecrets[secretIndex];
 
@@ -628,7 +628,7 @@ namespace Challenge_Maze
             GameEndOff();
             AboutOff();
 
-            if (!isTitleScreen && Get1D(GetStr_PttPlayer(), 14).ToUpper() != yes.ToUpper())
+            if (!isTitleScreen && Get1D(GetStr_PttPlayer(), idpFinished).ToUpper() != yes.ToUpper())
             {
                 readyToMove = true;
             }
@@ -700,7 +700,7 @@ namespace Challenge_Maze
                     WriteToPlayerLog(Time.StampFormattedForFilename() +
                         dashSpace + Get1D(pttGameId, 1) +
                         dashSpace + globalMazeType +
-                        " - Name: " + Get1D(GetStr_PttPlayer(), 2) +
+                        " - Name: " + Get1D(GetStr_PttPlayer(), idpName) +
                         " - New Game" +
                         System.Environment.NewLine +
                         GetStrIndividualInfo());

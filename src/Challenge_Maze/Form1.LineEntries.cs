@@ -16,7 +16,7 @@ namespace Challenge_Maze
                        '|'.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             if(line.Split('|')[position] == "")
-                if (position == 2)
+                if (position == nestedFontColorPos)
                     return Color.Gray;
                 else
                     if (lineNumber == idlBox || lineNumber == idlBtn)
@@ -38,7 +38,7 @@ namespace Challenge_Maze
             }
             catch (Exception)
             {
-                if (position == 2)
+                if (position == nestedFontColorPos)
                 {
                     List<object[]> listErr3 = new List<object[]>();
                     listErr3.Add(new object[]{errContactWebsite, true});

@@ -16,8 +16,8 @@ namespace Challenge_Maze
             var lblName1 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblName1",
                 Text = Get1D(pttLayout, idlLblPrefixName) + Convert.ToString(1),
@@ -29,8 +29,8 @@ namespace Challenge_Maze
             var lblName2 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblName2",
                 Text = Get1D(pttLayout, idlLblPrefixName) + Convert.ToString(2),
@@ -42,8 +42,8 @@ namespace Challenge_Maze
             var lblName3 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblName3",
                 Text = Get1D(pttLayout, idlLblPrefixName) + Convert.ToString(3),
@@ -55,8 +55,8 @@ namespace Challenge_Maze
             var lblName4 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblName4",
                 Text = Get1D(pttLayout, idlLblPrefixName) + Convert.ToString(4),
@@ -71,8 +71,8 @@ namespace Challenge_Maze
                 Width = Get1DInt(pttLayout, idlBoxNameWidth),
                 TabIndex = 1,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 MaxLength = 35,
                 Visible = false
             };
@@ -85,8 +85,8 @@ namespace Challenge_Maze
                 Width = Get1DInt(pttLayout, idlBoxNameWidth),
                 TabIndex = 3,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 MaxLength = 35,
                 Visible = false
             };
@@ -99,8 +99,8 @@ namespace Challenge_Maze
                 Width = Get1DInt(pttLayout, idlBoxNameWidth),
                 TabIndex = 5,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 MaxLength = 35,
                 Visible = false
             };
@@ -113,8 +113,8 @@ namespace Challenge_Maze
                 Width = Get1DInt(pttLayout, idlBoxNameWidth),
                 TabIndex = 7,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 MaxLength = 35,
                 Visible = false
             };
@@ -124,8 +124,8 @@ namespace Challenge_Maze
             var lblChallenge1 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblChallenge1",
                 Text = Get1D(pttLayout, idlLblChallenge),
@@ -137,8 +137,8 @@ namespace Challenge_Maze
             var lblChallenge2 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblChallenge1",
                 Text = Get1D(pttLayout, idlLblChallenge),
@@ -150,8 +150,8 @@ namespace Challenge_Maze
             var lblChallenge3 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblChallenge1",
                 Text = Get1D(pttLayout, idlLblChallenge),
@@ -163,8 +163,8 @@ namespace Challenge_Maze
             var lblChallenge4 = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblChallenge1",
                 Text = Get1D(pttLayout, idlLblChallenge),
@@ -181,8 +181,8 @@ namespace Challenge_Maze
                 TabIndex = 2,
                 DropDownStyle = ComboBoxStyle.DropDownList,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 Visible = false
             };
 
@@ -208,8 +208,8 @@ namespace Challenge_Maze
                 TabIndex = 4,
                 DropDownStyle = ComboBoxStyle.DropDownList,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 Visible = false
             };
 
@@ -235,8 +235,8 @@ namespace Challenge_Maze
                 TabIndex = 6,
                 DropDownStyle = ComboBoxStyle.DropDownList,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 Visible = false
             };
 
@@ -262,8 +262,8 @@ namespace Challenge_Maze
                 TabIndex = 8,
                 DropDownStyle = ComboBoxStyle.DropDownList,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 Visible = false
             };
 
@@ -284,8 +284,8 @@ namespace Challenge_Maze
             var lblMazeType = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblMazeType",
                 TabIndex = 41,
@@ -314,8 +314,8 @@ namespace Challenge_Maze
                 Width = Get1DInt(pttLayout, idlBoxMazeTypeWidth),
                 DropDownStyle = ComboBoxStyle.DropDownList,
                 Font = GetFont(idlBox, pttLayout),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                 Visible = false
             };
             for (var i = 0; i < mazes.Count; i++)
@@ -333,8 +333,8 @@ namespace Challenge_Maze
             var btnStart = new Button
             {
                 Font = GetFont(idlBtn, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBox),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBox),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBox),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBox),
                 Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding)),
                 Name = "btnStart",
                 TabIndex = 32,
@@ -433,8 +433,8 @@ namespace Challenge_Maze
                 var lblSave = new Label
                 {
                     Font = GetFont(idlLbl, pttLayout),
-                    BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                    BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                     AutoSize = true,
                     Name = "lblSave",
                     TabIndex = 41,
@@ -450,8 +450,8 @@ namespace Challenge_Maze
                 var tBxSave = new TextBox
                 {
                     Font = GetFont(idlBox, pttLayout),
-                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox),
-                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox),
+                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox),
+                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox),
                     Name = "tBxSave",
                     Width = Get1DInt(pttLayout, idlBoxPassWidth),
                     MaxLength = 25,
@@ -467,9 +467,9 @@ namespace Challenge_Maze
 
                 var btnSave = new Button
                 {
-                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn),
+                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn),
                     Font = GetFont(idlBtn, pttLayout),
-                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn),
+                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn),
                     Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding)),
                     Name = "btnSave",
                     TabStop = false,
@@ -520,8 +520,8 @@ namespace Challenge_Maze
                 var btnSave = new Button
                 {
                     Font = GetFont(idlBtn, pttLayout),
-                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn),
-                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn),
+                    BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn),
+                    ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn),
                     Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding)),
                     Name = "btnSave",
                     TabStop = false,
@@ -560,8 +560,8 @@ namespace Challenge_Maze
             var lblAbout = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblAbout",
                 Text = "You can visit the \"Challenge Maze\" website: "
@@ -576,8 +576,8 @@ namespace Challenge_Maze
             var lblAboutEnd = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblAboutEnd",
                 Text = "=)"
@@ -592,8 +592,8 @@ namespace Challenge_Maze
             var btnAbout = new Button
             {
                 Font = GetFont(idlBtn, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn),
                 Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding)),
                 Name = "btnAbout",
                 TabStop = false,
@@ -635,8 +635,8 @@ namespace Challenge_Maze
             var lblGameEnd = new Label
             {
                 Font = GetFont(idlLbl, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl),
                 AutoSize = true,
                 Name = "lblGameEnd",
                 TabIndex = 41,
@@ -653,8 +653,8 @@ namespace Challenge_Maze
             var btnGameEnd = new Button
             {
                 Font = GetFont(idlBtn, pttLayout),
-                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn),
-                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn),
+                BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn),
+                ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn),
                 Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding)),
                 Name = "btnGameEnd",
                 TabStop = false,
@@ -695,8 +695,8 @@ namespace Challenge_Maze
             cM_FullscreenToggle.Click += cM_FullscreenToggle_Click;
 
             cM.Font = GetFont(idlBtn, pttLayout);
-            cM.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
-            cM.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
+            cM.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
+            cM.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
             cM.Margin = new Padding(0);
             cM.ShowImageMargin = false;
 

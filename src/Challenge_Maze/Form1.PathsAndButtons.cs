@@ -93,7 +93,7 @@ namespace Challenge_Maze
 
         private string GetStr_PttRoom()
         {
-            int roomNum = Get1DInt(GetStr_PttPlayer(), 8);
+            int roomNum = Get1DInt(GetStr_PttPlayer(), idpLocationNum);
             string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
                          GetStr_wZeroes(lengthOfNumForTxt, roomNum) + txtExt;
             return ptt;
@@ -141,8 +141,8 @@ namespace Challenge_Maze
         {
             Button btnNewGame = new Button();
             btnNewGame.Font = GetFont(idlBtn, pttLayout);
-            btnNewGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnNewGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnNewGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnNewGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnNewGame.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnNewGame.Name = "btnTitleNewGame";
             btnNewGame.TabStop = false;
@@ -156,8 +156,8 @@ namespace Challenge_Maze
             Controls.Add(btnNewGame);
             Button btnContinueGame = new Button();
             btnContinueGame.Font = GetFont(idlBtn, pttLayout);
-            btnContinueGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnContinueGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnContinueGame.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnContinueGame.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnContinueGame.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnContinueGame.Name = "btnTitleContinueGame";
             btnContinueGame.TabStop = false;
@@ -178,8 +178,8 @@ namespace Challenge_Maze
         {
             Button btnContinue = new Button();
             btnContinue.Font = GetFont(idlBtn, pttLayout);
-            btnContinue.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnContinue.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnContinue.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnContinue.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnContinue.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnContinue.Name = "btnContinue";
             btnContinue.TabIndex = 32;
@@ -201,16 +201,16 @@ namespace Challenge_Maze
         {
             Label lblSave1st = new Label();
             lblSave1st.Font = GetFont(idlLbl, pttLayout);
-            lblSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
-            lblSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl);
+            lblSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl);
             lblSave1st.AutoSize = true;
             lblSave1st.Name = "lblSave1st";
             lblSave1st.Text = Get1D(pttLayout, idlLblSave1st);
             Controls.Add(lblSave1st);
             Button btnSave1st = new Button();
             btnSave1st.Font = GetFont(idlBtn, pttLayout);
-            btnSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnSave1st.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnSave1st.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnSave1st.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnSave1st.Name = "btnSave1st";
             btnSave1st.TabIndex = 1;
@@ -225,16 +225,16 @@ namespace Challenge_Maze
             Controls.Add(btnSave1st);
             Label lblGameEndNow = new Label();
             lblGameEndNow.Font = GetFont(idlLbl, pttLayout);
-            lblGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
-            lblGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl);
+            lblGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl);
             lblGameEndNow.AutoSize = true;
             lblGameEndNow.Name = "lblGameEndNow";
             lblGameEndNow.Text = Get1D(pttLayout, idlLblGameEndNow);
             Controls.Add(lblGameEndNow);
             Button btnGameEndNow = new Button();
             btnGameEndNow.Font = GetFont(idlBtn, pttLayout);
-            btnGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnGameEndNow.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnGameEndNow.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnGameEndNow.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnGameEndNow.Name = "btnGameEndNow";
             btnGameEndNow.TabIndex = 2;
@@ -275,12 +275,12 @@ namespace Challenge_Maze
                             {
                                 if (cboBox.Text != "")
                                 {
-                                    Write1D(17, cboBox.Text, pttDefaultPlayer);
+                                    Write1D(idpChallengeFactor, cboBox.Text, pttDefaultPlayer);
                                 }
                             }
                         }
 
-                        Write1D(2, txtPlayerName.Text, pttDefaultPlayer);
+                        Write1D(idpName, txtPlayerName.Text, pttDefaultPlayer);
                         WriteFileAllLines(
                             ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, x + 1) + txtExt,
                             ReadFileAllLines(pttDefaultPlayer));
@@ -290,8 +290,8 @@ namespace Challenge_Maze
                 }
             }
 
-            Write1D(2, "", pttDefaultPlayer);
-            Write1D(17, "1", pttDefaultPlayer);
+            Write1D(idpName, "", pttDefaultPlayer);
+            Write1D(idpChallengeFactor, "1", pttDefaultPlayer);
             FileInfo[] fileInfArryPlayers = GetFileInfo(ptdGameState);
             foreach (FileInfo player in fileInfArryPlayers)
             {
@@ -319,19 +319,19 @@ namespace Challenge_Maze
         {
             Label lblTurn = new Label();
             lblTurn.Font = GetFont(idlLbl, pttLayout);
-            lblTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
-            lblTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl);
+            lblTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl);
             lblTurn.AutoSize = true;
             lblTurn.Name = "lblTurn";
             lblTurn.Text = Get1D(pttLayout, idlLblPrefixCurrentPlayer) + " " +
                            currentPlayerNum.ToString(CultureInfo.InvariantCulture) + " " +
                            Get1D(pttLayout, idlLblTurnTextSeparator) + " " +
-                           Get1D(GetStr_PttPlayer(), 2);
+                           Get1D(GetStr_PttPlayer(), idpName);
             Controls.Add(lblTurn);
             GroupBox gBxTurn = new GroupBox();
             gBxTurn.Font = GetFont(idlGrp, pttLayout);
-            gBxTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 3, idlGrp);
-            gBxTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 2, idlGrp);
+            gBxTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), nestedBgColorPos, idlGrp);
+            gBxTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlGrp), nestedFontColorPos, idlGrp);
             gBxTurn.Name = "gBxTurn";
             gBxTurn.TabIndex = 1;
             gBxTurn.TabStop = false;
@@ -339,8 +339,8 @@ namespace Challenge_Maze
             Controls.Add(gBxTurn);
             Button btnTurn = new Button();
             btnTurn.Font = GetFont(idlBtn, pttLayout);
-            btnTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnTurn.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnTurn.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnTurn.Name = "btnTurn";
             btnTurn.TabStop = false;
@@ -352,12 +352,12 @@ namespace Challenge_Maze
             btnTurn.FlatStyle = FlatStyle.Flat;
             btnTurn.Click += btn_Turn_Click;
             Controls.Add(btnTurn);
-            int posXRBtn = idpassSceneLockedOpen;
+            int posXRBtn = 20;
             for (int x = 1; x <= totalPlayersNum; x++)
             {
                 RadioButton rBtTurn = new RadioButton();
                 rBtTurn.Name = "rBtTurn" + x.ToString(CultureInfo.InvariantCulture);
-                rBtTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), 3, idlGrp);
+                rBtTurn.BackColor = GetColor_Nested(Get1D(pttLayout, idlGrp), nestedBgColorPos, idlGrp);
                 rBtTurn.TabIndex = 0;
                 rBtTurn.TabStop = true;
                 rBtTurn.Text = x.ToString(CultureInfo.InvariantCulture);
@@ -385,16 +385,16 @@ namespace Challenge_Maze
         {
             Label lblLoad = new Label();
             lblLoad.Font = GetFont(idlLbl, pttLayout);
-            lblLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 3, idlLbl);
-            lblLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), 2, idlLbl);
+            lblLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedBgColorPos, idlLbl);
+            lblLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlLbl), nestedFontColorPos, idlLbl);
             lblLoad.AutoSize = true;
             lblLoad.Name = "lblLoad";
             lblLoad.Text = Get1D(pttLayout, idlLblSaveGame);
             Controls.Add(lblLoad);
             TextBox tBxLoad = new TextBox();
             tBxLoad.Font = GetFont(idlBox, pttLayout);
-            tBxLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox);
-            tBxLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox);
+            tBxLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox);
+            tBxLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox);
             tBxLoad.Name = "tBxLoad";
             tBxLoad.Width = Get1DInt(pttLayout, idlBoxPassWidth);
             tBxLoad.MaxLength = 25;
@@ -403,8 +403,8 @@ namespace Challenge_Maze
             Controls.Add(tBxLoad);
             Button btnLoad = new Button();
             btnLoad.Font = GetFont(idlBtn, pttLayout);
-            btnLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnLoad.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnLoad.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnLoad.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnLoad.Name = "btnLoad";
             btnLoad.TabStop = false;

@@ -34,7 +34,7 @@ namespace Challenge_Maze
         }
         private void ClearChestContents(string chestSpot)
         {
-            string ptdPlayer = Get1D(pttI: GetStr_PttPlayer(), idx: 11);
+            string ptdPlayer = Get1D(pttI: GetStr_PttPlayer(), idx: idpDirection);
 
             if (ptdPlayer.ToUpper() == north.ToUpper() &&
                 chestSpot.ToUpper() == north.ToUpper())
@@ -277,7 +277,7 @@ namespace Challenge_Maze
 
         private void OpenPassage (string directional, string hiddenOrClosed)
         {
-            string playerDir = Get1D(pttI: GetStr_PttPlayer(), idx: 11);
+            string playerDir = Get1D(pttI: GetStr_PttPlayer(), idx: idpDirection);
 
             string room = GetStr_PttRoom();
 
@@ -417,7 +417,7 @@ namespace Challenge_Maze
 
             int soundStartDelay = Get1DTimeFactored(pttI: GetPttPassage(
                     passageType: passageType), 
-                idx: 11);
+                idx: idpassTmeSndImpassPassage);
 
             PlaySound(
                 startDelayInMilliseconds_: soundStartDelay,
@@ -425,7 +425,7 @@ namespace Challenge_Maze
 
             CutScene(Get1D(pttI: GetPttPassage(
                     passageType: passageType),
-                idx: 8));
+                idx: idpassSceneImpassable));
 
             ContinueOn();
         }
@@ -662,7 +662,7 @@ namespace Challenge_Maze
         private void RevealAssocSecrets(string pttPlayer)
         {
             string pttSecrets = GetStr_PttSecrets();
-            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: 8);
+            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
 
             string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
 
@@ -670,7 +670,7 @@ namespace Challenge_Maze
 
             int NofSecOfPlayr0Foc = 0;
 
-            for (int i = 4; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            for (int i = 4; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
                 if (arraySecrets[i] != "" && arraySecrets[i].ToUpper() != revealed.ToUpper())
                 {
@@ -733,7 +733,7 @@ namespace Challenge_Maze
 
         private void PlayRoomWithSecretPassageScene(string pttRoom)
         {
-            int orientationOfPlayer = Get1DInt(pttI: GetStr_PttPlayer(), idx: 8);
+            int orientationOfPlayer = Get1DInt(pttI: GetStr_PttPlayer(), idx: idpLocationNum);
 
             List<string> lstSecsPssInEffect = new List<string>();
 
@@ -741,7 +741,7 @@ namespace Challenge_Maze
 
             bool foundPassage = true;
 
-            for (int i = 1; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            for (int i = 1; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
                 string[] ar = arraySecrets[i + 12].Split('|');
 
@@ -846,11 +846,11 @@ namespace Challenge_Maze
         {
             string pttSecrets = GetStr_PttSecrets();
 
-            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: 8);
+            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
 
             string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
 
-            for (int i = 4; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            for (int i = 4; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
                 if (arraySecrets[i] != "" && arraySecrets[i].ToUpper() != revealed.ToUpper())
                 {
@@ -950,7 +950,7 @@ namespace Challenge_Maze
 
             string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
 
-            for (int i = 10; i <= arraySecrets.Length - 8; i += secretTypeIncrement)
+            for (int i = 10; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
                 if (arraySecrets[i] != "")
                 {

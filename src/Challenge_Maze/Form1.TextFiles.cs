@@ -400,9 +400,9 @@ namespace Challenge_Maze
 
         private Font GetFont(int lineNumber, string ptt)
         {
-            return new Font(GetFont_Nested(Get1D(ptt, lineNumber), 4),
-                    GetFontSize_Nested(Get1D(ptt, lineNumber), 0, lineNumber, ptt),
-                    GetFontStyle_Nested(Get1D(ptt, lineNumber), 1, lineNumber, ptt));
+            return new Font(GetFont_Nested(Get1D(ptt, lineNumber), nestedFontPos),
+                    GetFontSize_Nested(Get1D(ptt, lineNumber), nestedFontSizePos, lineNumber, ptt),
+                    GetFontStyle_Nested(Get1D(ptt, lineNumber), nestedFontWeightPos, lineNumber, ptt));
         }
 
         private string GetFont_Nested(string line, int position)

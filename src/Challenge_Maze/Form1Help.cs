@@ -14,7 +14,7 @@ namespace Challenge_Maze
             // The Help link - To have more than one menu item, change items passed into the AppendMenu.
             IntPtr sysMenu = GetSystemMenu(Handle, false);
             AppendMenu(sysMenu, 0x00000800, 0, string.Empty);
-            AppendMenu(sysMenu, 0x00000000, 1, "Launch &Help Site");
+            AppendMenu(sysMenu, 0x00000000, SYSMENU_ABOUT_ID, "Launch &Help Site");
         }
     }
 }

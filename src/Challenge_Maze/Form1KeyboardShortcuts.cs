@@ -141,7 +141,7 @@ namespace Challenge_Maze
                 if (message.WParam == new IntPtr(0xF030) || message.WParam == new IntPtr(0xF120)) {
                     AdjustStagePosition();}
                 // Handle the custom menu.
-                if ((int)message.WParam == 1) {
+                if ((int)message.WParam == SYSMENU_ABOUT_ID) {
                     LaunchHelpSite();}}
         }
 

@@ -179,10 +179,11 @@ namespace Challenge_Maze
                     case 21:
                     case 24:
                     case 27:
+                    case 30:
                         addComma = true;
                         break;
                     default:
-                        addComma = ix == secretTypeIncrement;
+                        addComma = false;
                         break;
                 }
 
@@ -379,7 +380,7 @@ namespace Challenge_Maze
             // IF Player has finished the maze               
             // -<|*|*|*|*|*|*|*|*|*|>--
 
-            if (Get1D(pttPlayer, 14).ToUpper() == yes.ToUpper())
+            if (Get1D(pttPlayer, idpFinished).ToUpper() == yes.ToUpper())
             {
 
                 GameLoadOff();
@@ -408,13 +409,13 @@ namespace Challenge_Maze
 
                 // show nsew passages are (existence)
                 // adjust for direction the player is facing
-                PrepPassages(pttRoom, Get1D(pttPlayer, 11));
+                PrepPassages(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 // Show decorative elements, if any.
-                PrepDecorations(pttRoom, Get1D(pttPlayer, 11));
+                PrepDecorations(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 // show possible contents of chests, if any
-                PrepChests(pttRoom, Get1D(pttPlayer, 11));
+                PrepChests(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 // prepare the scene for animation
                 PrepCutScene(pttRoom);
@@ -481,14 +482,14 @@ namespace Challenge_Maze
 
                 // Show passage openness or closedness (existance)
                 // adusted for the player's current direction
-                PrepPassages(pttRoom, Get1D(pttPlayer, 11));
+                PrepPassages(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 // Show decorative elements, if any.
-                PrepDecorations(pttRoom, Get1D(pttPlayer, 11));
+                PrepDecorations(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 // show possible contents of chests, if any. 
                 // Adjusted for player's direction.
-                PrepChests(pttRoom, Get1D(pttPlayer, 11));
+                PrepChests(pttRoom, Get1D(pttPlayer, idpDirection));
 
                 PrepCutScene(pttRoom);
                 #endregion Of Setup Room
@@ -729,8 +730,8 @@ namespace Challenge_Maze
             #region TextBox
             var tBxInp = new TextBox();
             tBxInp.Font = GetFont(idlBox, pttLayout);
-            tBxInp.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), 2, idlBox);
-            tBxInp.BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), 3, idlBox);
+            tBxInp.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedFontColorPos, idlBox);
+            tBxInp.BackColor = GetColor_Nested(Get1D(pttLayout, idlBox), nestedBgColorPos, idlBox);
             tBxInp.Name = "tBxInput";
 
             tBxInp.Width = inputWidth;
@@ -750,8 +751,8 @@ namespace Challenge_Maze
             #region Button 
             var btnSolve = new Button();
             btnSolve.Font = GetFont(idlBtn, pttLayout);
-            btnSolve.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 3, idlBtn);
-            btnSolve.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), 2, idlBtn);
+            btnSolve.BackColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedBgColorPos, idlBtn);
+            btnSolve.ForeColor = GetColor_Nested(Get1D(pttLayout, idlBtn), nestedFontColorPos, idlBtn);
             btnSolve.Padding = new Padding(Get1DInt(pttLayout, idlBtnPadding));
             btnSolve.Name = "btnSolve";
             btnSolve.TabStop = true;
@@ -809,7 +810,7 @@ namespace Challenge_Maze
             globalChallengeType = challengeType;
 
             // player
-            globalAnswer.Add("ROOM: " + Get1D(pttPlayer, 8));
+            globalAnswer.Add("ROOM: " + Get1D(pttPlayer, idpLocationNum));
 
             // answer filled in or 'secret' if right answer  
             // is actually secret room - different for each challenge type
@@ -1113,7 +1114,7 @@ namespace Challenge_Maze
                 if (cardinal.ToUpper() == west.ToUpper()) { Write1D(idrDeco2West, decoToAdd, pttRoom); }
             }
 
-            PrepDecorations(pttRoom, Get1D(GetStr_PttPlayer(), 11));
+            PrepDecorations(pttRoom, Get1D(GetStr_PttPlayer(), idpDirection));
         }
 
         int GetInt_passageTypeIndex(string directional)

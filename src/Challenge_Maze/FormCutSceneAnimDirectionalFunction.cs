@@ -8,7 +8,7 @@ namespace Challenge_Maze
     {
         private void ShowAnimCutSceneDirectional(PictureBox pBx, string ptd, string directional)
         {
-            string dir = Get1D(GetStr_PttPlayer(), 11);
+            string dir = Get1D(GetStr_PttPlayer(), idpDirection);
             if((dir.ToUpper() == north.ToUpper() && directional.ToUpper() == north.ToUpper()) ||
                (dir.ToUpper() == east.ToUpper() && directional.ToUpper() == east.ToUpper()) || 
                (dir.ToUpper() == west.ToUpper() && directional.ToUpper() == west.ToUpper()) || 

@@ -7,15 +7,15 @@ namespace Challenge_Maze
         private void ChalkboardAppearanceNormal()
         {
             lblChalkboard.Font = GetFont(idmgFontCbd, pttMazeGeneral);
-            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), 3, idlLbl);
-            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), 2, idlLbl);
+            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), nestedBgColorPos, idlLbl);
+            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbd), nestedFontColorPos, idlLbl);
         }
 
         private void ChalkboardAppearanceMathOperations()
         {
             lblChalkboard.Font = GetFont(idmgFontCbdMath, pttMazeGeneral);
-            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), 3, idlLbl);
-            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), 2, idlLbl);
+            lblChalkboard.BackColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), nestedBgColorPos, idlLbl);
+            lblChalkboard.ForeColor = GetColor_Nested(Get1D(pttMazeGeneral, idmgFontCbdMath), nestedFontColorPos, idlLbl);
         }
     }
 }
