@@ -200,20 +200,20 @@ namespace Challenge_Maze
 
         private void btn_Solve_Click(object sender, EventArgs e)
         {
-            string rawChallenger = GetStr_PttRoom();
-            string challenger = Get1D(rawChallenger, idrChallenger);
-            string rawDefeat = "";
+            string pttRoom = GetStr_PttRoom();
+            string challenger = Get1D(pttRoom, idrChallenger);
+            string pttChallenger = "";
             string playerGuess = "";
             string cbdText = lblChalkboard.Text;
-            bool correctAnser = false;
+            bool correctAnswer = false;
             double inputDouble;
 
             if (challenger != "")
             {
-                rawDefeat = GetStr_PttChallenger(challenger);
+                pttChallenger = GetStr_PttChallenger(challenger);
             }
 
-            if (Get1D(rawChallenger, idrChallengeType).ToUpper() == word.ToUpper())
+            if (Get1D(pttRoom, idrChallengeType).ToUpper() == word.ToUpper())
             {
                 foreach (TextBox tBx in Controls.OfType<TextBox>())
                 {
@@ -224,14 +224,14 @@ namespace Challenge_Maze
                         {
                             if (tBx.Text.ToUpper() == answer.ToUpper())
                             {
-                                correctAnser = true;
+                                correctAnswer = true;
                             }
                         }
                     }
                 }
             }
 
-            if (Get1D(rawChallenger, idrChallengeType).ToUpper() == number.ToUpper())
+            if (Get1D(pttRoom, idrChallengeType).ToUpper() == number.ToUpper())
             {
                 foreach (TextBox tBx in Controls.OfType<TextBox>())
                 {
@@ -243,32 +243,32 @@ namespace Challenge_Maze
 
                             if (Math.Abs(inputDouble - answer) < 0.000000000000000000000001)
                             {
-                                correctAnser = true;
+                                correctAnswer = true;
                             }
                         }
                     }
                 }
             }
 
-            if (correctAnser)
+            if (correctAnswer)
             {
                 facingChallenge = false;
                 WriteToPlayerLogChallenge(right);
                 ContinueOff();
                 SolveOff();
-                CutScene(Get1D(rawChallenger, idrSceneChallengeRight));
+                CutScene(Get1D(pttRoom, idrSceneChallengeRight));
 
                 if (challenger != "")
                 {
-                    CutScene(Get1D(rawDefeat, idcSceneRight));
-                    Chalkboard(Get1DTimeFactored(rawDefeat, idcTmeRightAnswerChalkboard), Get1D(rawDefeat, idcRightAnswerChalkboard));
-                    PlaySoundChallenger(challenger, defeat, Get1DTimeFactored(rawDefeat, idcTmeRightAnswerSound));
+                    CutScene(Get1D(pttChallenger, idcSceneRight));
+                    Chalkboard(Get1DTimeFactored(pttChallenger, idcTmeRightAnswerChalkboard), Get1D(pttChallenger, idcRightAnswerChalkboard));
+                    PlaySoundChallenger(challenger, defeat, Get1DTimeFactored(pttChallenger, idcTmeRightAnswerSound));
                     ShowAnimChallenger(defeat);
                 }
 
-                if (Get1D(rawChallenger, idrDecoToAdd) != "")
+                if (Get1D(pttRoom, idrDecoToAdd) != "")
                 {
-                    AddDeco(rawChallenger);
+                    AddDeco(pttRoom);
                 }
 
                 // Challenger's portion of answer cutscene can overlap with other
@@ -276,13 +276,13 @@ namespace Challenge_Maze
                 // extend the overall challenge scene.
                 if (challenger != "")
                 {
-                    Wait(Get1DTimeFactored(rawDefeat, idcTmeRightAnswerAnimation));
+                    Wait(Get1DTimeFactored(pttChallenger, idcTmeRightAnswerAnimation));
                 }
 
-                Write1D(idrChallengeStatus, solved, rawChallenger);
+                Write1D(idrChallengeStatus, solved, pttRoom);
 
                 RevealAssocSecrets(GetStr_PttPlayer());
-                CheckForRecoverableSecret(rawChallenger, GetStr_PttPlayer());
+                CheckForRecoverableSecret(pttRoom, GetStr_PttPlayer());
 
                 ChalkboardDelay();
                 RightAnswerPoints();
@@ -296,18 +296,18 @@ namespace Challenge_Maze
             else
             {
                 WriteToPlayerLogChallenge(wrong);
-                CutScene(Get1D(rawChallenger, idrSceneChallengeWrong));
+                CutScene(Get1D(pttRoom, idrSceneChallengeWrong));
 
                 if (challenger != "")
                 {
-                    CutScene(Get1D(rawDefeat, idcSceneWrong));
-                    Chalkboard(Get1DTimeFactored(rawDefeat, idcTmeWrongAnswerChalkboard), Get1D(rawDefeat, idcWrongAnswerChalkboard));
-                    PlaySoundChallenger(challenger, wrong, Get1DTimeFactored(rawDefeat, idcTmeWrongAnswerSound));
+                    CutScene(Get1D(pttChallenger, idcSceneWrong));
+                    Chalkboard(Get1DTimeFactored(pttChallenger, idcTmeWrongAnswerChalkboard), Get1D(pttChallenger, idcWrongAnswerChalkboard));
+                    PlaySoundChallenger(challenger, wrong, Get1DTimeFactored(pttChallenger, idcTmeWrongAnswerSound));
                     ShowAnimChallenger(wrong);
-                    Wait(Get1DTimeFactored(rawDefeat, idcTmeWrongAnswerAnimation));
+                    Wait(Get1DTimeFactored(pttChallenger, idcTmeWrongAnswerAnimation));
                 }
 
-                if (Get1D(rawChallenger, idrChallengeType).ToUpper() == number.ToUpper())
+                if (Get1D(pttRoom, idrChallengeType).ToUpper() == number.ToUpper())
                 {
                     if (double.TryParse(playerGuess, NumberStyles.Float, CultureInfo.InvariantCulture, out inputDouble))
                     {
@@ -458,7 +458,7 @@ namespace Challenge_Maze
             //One save at a time
             saveInProgress = true;
 
-            bool testForLoss = false;
+            bool saveFailed = false;
 
             if (GetBool_SaveExists())
             {
@@ -475,7 +475,7 @@ namespace Challenge_Maze
                 }
                 catch
                 {
-                    testForLoss = true;
+                    saveFailed = true;
                     errMsgLst = new List<object[]>
                     {
                         new object[] { errContactWebsite, true },
@@ -522,7 +522,7 @@ namespace Challenge_Maze
                                 }
                                 else
                                 {
-                                    testForLoss = true;
+                                    saveFailed = true;
                                     List<object[]> errMsgLst = new List<object[]>
                                     {
                                         new object[] { errSaveFailedTextLongerPass, false }
@@ -538,7 +538,7 @@ namespace Challenge_Maze
                             }
                             else
                             {
-                                testForLoss = true;
+                                saveFailed = true;
                                 List<object[]> errMsgLst = new List<object[]>
                                 {
                                     new object[] { errSaveFailedTextDifferentPass, false }
@@ -554,7 +554,7 @@ namespace Challenge_Maze
                         }
                         catch
                         {
-                            testForLoss = true;
+                            saveFailed = true;
                             List<object[]> errMsgLst = new List<object[]>
                             {
                                 new object[] { errContactWebsite, true},
@@ -572,7 +572,7 @@ namespace Challenge_Maze
                 }
             }
 
-            if (!testForLoss)
+            if (!saveFailed)
             {
                 EscapeMenus();
             }

@@ -22,7 +22,7 @@ namespace Challenge_Maze
             WriteToPlayerLog("\tCHALLENGE: " + globalChallenge.Replace(newline, " "));
 
             string poss = "";
-            bool coya = false;
+            bool firstAnswerFound = false;
 
             foreach (string answerLog in globalAnswer)
             {
@@ -32,15 +32,15 @@ namespace Challenge_Maze
                 }
                 if (globalChallengeType == word)
                 {
-                    if (!coya)
+                    if (!firstAnswerFound)
                     {
                         if (answerLog.Contains("ANS_1"))
                         {
-                            coya = true;
+                            firstAnswerFound = true;
                             poss = poss + answerLog.Replace("ANS_1", "Possible ANS_1") + bar2;
                         }
 
-                        if (!coya)
+                        if (!firstAnswerFound)
                         {
                             poss = poss + answerLog + bar2;
                         }

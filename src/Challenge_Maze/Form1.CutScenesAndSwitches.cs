@@ -562,13 +562,13 @@ namespace Challenge_Maze
 
         private string GetStr_SaveFileName()
         {
-            string saveExists = "";
-            foreach (FileInfo folder in GetFileInfo(ptdSaves))
+            string saveFileName = "";
+            foreach (FileInfo file in GetFileInfo(ptdSaves))
             {
-                if (GetStrArry_NameAndExt(folder.Name)[0] == Get1D(pttGameId, 1)) { saveExists = GetStrArry_NameAndExt(folder.Name)[0]; }
+                if (GetStrArry_NameAndExt(file.Name)[0] == Get1D(pttGameId, 1)) { saveFileName = GetStrArry_NameAndExt(file.Name)[0]; }
             }
 
-            return saveExists;
+            return saveFileName;
         }
 
         private bool GetBool_ThereIsAValidFirstPlayerName()

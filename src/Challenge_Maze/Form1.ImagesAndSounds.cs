@@ -112,7 +112,7 @@ namespace Challenge_Maze
             pBxUpper.BackColor = Color.Transparent;
         }
 
-        private static Image GetImg(string pattern)
+        private static Image GetImg(string path)
         {
             try
             {
@@ -120,7 +120,7 @@ namespace Challenge_Maze
                 {
                     try
                     {
-                        return Image.FromStream(new MemoryStream(File.ReadAllBytes(PathForSystem(pattern))));
+                        return Image.FromStream(new MemoryStream(File.ReadAllBytes(PathForSystem(path))));
                     }
                     // 20220107:  The file cannot be readed due to being locked by the
                     // writer and this program must wait until the file can be readed.
@@ -132,7 +132,7 @@ namespace Challenge_Maze
                             errArry.Add(new object[] { errContactWebsite, true });
                             errArry.Add(new object[] { errImgAttemptedReadName, true });
                             errArry.Add(new object[] { errFileLocked, true });
-                            errArry.Add(new object[] { PathTrim(pattern, "Data"), true });
+                            errArry.Add(new object[] { PathTrim(path, "Data"), true });
                             errArry.Add(new object[] { errFileLockedLast, true });
                             errArry.Add(new object[] { errImgMissingEnd, false });
                             ErrMessageBox(errArry, true);
@@ -151,7 +151,7 @@ namespace Challenge_Maze
                 errArry.Add(new object[] { errContactWebsite, true });
                 errArry.Add(new object[] { errImgMissingName, true });
                 errArry.Add(new object[] { errImgMissing, true });
-                errArry.Add(new object[] { PathTrim(pattern, "Data"), true });
+                errArry.Add(new object[] { PathTrim(path, "Data"), true });
                 errArry.Add(new object[] { errImgMissingEnd, false });
                 ErrMessageBox(errArry, true);
                 return Properties.Resources.grid;

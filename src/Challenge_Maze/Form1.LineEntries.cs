@@ -20,7 +20,7 @@ namespace Challenge_Maze
                     return Color.Gray;
                 else
                     if (lineNumber == idlBox || lineNumber == idlBtn)
-                        return GetColorFromFromArgb(24,24,24);
+                        return GetColorFromArgb(24,24,24);
                     else
                         return this.BackColor;
 
@@ -34,7 +34,7 @@ namespace Challenge_Maze
                     Convert.ToInt16(line.Split('|')[position].Split('~')[2]) };
                 rgb = row;
 
-                return GetColorFromFromArgb(rgb[0], rgb[1], rgb[2]);
+                return GetColorFromArgb(rgb[0], rgb[1], rgb[2]);
             }
             catch (Exception)
             {

@@ -84,10 +84,10 @@ namespace Challenge_Maze
             return entryAsString;
         }
 
-        private string GetStr_PttRoomOther(int scuRmNumInMaze)
+        private string GetStr_PttRoomOther(int roomNum)
         {
             string ptt = ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
-                         GetStr_wZeroes(lengthOfNumForTxt, scuRmNumInMaze) + txtExt;
+                         GetStr_wZeroes(lengthOfNumForTxt, roomNum) + txtExt;
             return ptt;
         }
 
@@ -101,29 +101,29 @@ namespace Challenge_Maze
 
         private string GetStr_PttRoomAdjoined(string adjoinedDirection)
         {
-            int idp = 0;
+            int idr = 0;
             if (adjoinedDirection.ToUpper() == north.ToUpper())
             {
-                idp = idrNorthAdjoined;
+                idr = idrNorthAdjoined;
             }
 
             if (adjoinedDirection.ToUpper() == east.ToUpper())
             {
-                idp = idrEastAdjoined;
+                idr = idrEastAdjoined;
             }
 
             if (adjoinedDirection.ToUpper() == west.ToUpper())
             {
-                idp = idrWestAdjoined;
+                idr = idrWestAdjoined;
             }
 
             if (adjoinedDirection.ToUpper() == south.ToUpper())
             {
-                idp = idrSouthAdjoined;
+                idr = idrSouthAdjoined;
             }
 
             return ptdGameState + "\\" + GetStr_wZeroes(lengthOfNumForTxt, currentPlayerNum) + "\\" +
-                   GetStr_wZeroes(lengthOfNumForTxt, Get1DInt(GetStr_PttRoom(), idp)) + txtExt;
+                   GetStr_wZeroes(lengthOfNumForTxt, Get1DInt(GetStr_PttRoom(), idr)) + txtExt;
         }
 
         private static string GetStr_PttPlayer()

@@ -34,87 +34,87 @@ namespace Challenge_Maze
         }
         private void ClearChestContents(string chestSpot)
         {
-            string ptdPlayer = Get1D(pttI: GetStr_PttPlayer(), idx: idpDirection);
+            string playerDir = Get1D(pttI: GetStr_PttPlayer(), idx: idpDirection);
 
-            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+            if (playerDir.ToUpper() == north.ToUpper() &&
                 chestSpot.ToUpper() == north.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearLeft);
             }
-            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+            if (playerDir.ToUpper() == north.ToUpper() &&
                 chestSpot.ToUpper() == east.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearRight);
             }
-            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+            if (playerDir.ToUpper() == north.ToUpper() &&
                 chestSpot.ToUpper() == south.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontRight);
             }
-            if (ptdPlayer.ToUpper() == north.ToUpper() &&
+            if (playerDir.ToUpper() == north.ToUpper() &&
                 chestSpot.ToUpper() == west.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontLeft);
             }
 
-            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+            if (playerDir.ToUpper() == east.ToUpper() &&
                 chestSpot.ToUpper() == north.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontLeft);
             }
-            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+            if (playerDir.ToUpper() == east.ToUpper() &&
                 chestSpot.ToUpper() == east.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearLeft);
             }
-            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+            if (playerDir.ToUpper() == east.ToUpper() &&
                 chestSpot.ToUpper() == south.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearRight);
             }
-            if (ptdPlayer.ToUpper() == east.ToUpper() &&
+            if (playerDir.ToUpper() == east.ToUpper() &&
                 chestSpot.ToUpper() == west.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontRight);
             }
 
-            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+            if (playerDir.ToUpper() == south.ToUpper() &&
                 chestSpot.ToUpper() == north.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontRight);
             }
-            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+            if (playerDir.ToUpper() == south.ToUpper() &&
                 chestSpot.ToUpper() == east.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontLeft);
             }
-            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+            if (playerDir.ToUpper() == south.ToUpper() &&
                 chestSpot.ToUpper() == south.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearLeft);
             }
-            if (ptdPlayer.ToUpper() == south.ToUpper() &&
+            if (playerDir.ToUpper() == south.ToUpper() &&
                 chestSpot.ToUpper() == west.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearRight);
             }
 
-            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+            if (playerDir.ToUpper() == west.ToUpper() &&
                 chestSpot.ToUpper() == north.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearRight);
             }
-            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+            if (playerDir.ToUpper() == west.ToUpper() &&
                 chestSpot.ToUpper() == east.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontRight);
             }
-            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+            if (playerDir.ToUpper() == west.ToUpper() &&
                 chestSpot.ToUpper() == south.ToUpper())
             {
                 ShowImageClear(pBxChestContentsFrontLeft);
             }
-            if (ptdPlayer.ToUpper() == west.ToUpper() &&
+            if (playerDir.ToUpper() == west.ToUpper() &&
                 chestSpot.ToUpper() == west.ToUpper())
             {
                 ShowImageClear(pBxChestContentsRearLeft);
@@ -261,7 +261,7 @@ namespace Challenge_Maze
             string[] imagePaths = GetAnimPaths(ptd);
 
             var imgs = GetImgArry(
-                pathsOfImagesWithTickMarksToLocationsLikeThis: imagePaths);
+                imagePaths: imagePaths);
 
             PictureBox pBx = new PictureBox();
 
@@ -334,23 +334,23 @@ namespace Challenge_Maze
 
         private void ScenePassageOpening(string passageType, string passageWall)
         {
-            string ptd;
+            string wall;
 
             if (passageWall == keyStrForward)
             {
-                ptd = back;
+                wall = back;
             }
             else if (passageWall == keyStrRight)
             {
-                ptd = right;
+                wall = right;
             }
             else if (passageWall == keyStrLeft)
             {
-                ptd = left;
+                wall = left;
             }
             else
             {
-                ptd = passageWall;
+                wall = passageWall;
             }
 
             PlaySound(
@@ -359,7 +359,7 @@ namespace Challenge_Maze
 
             ShowAnimPassage(
                 passageType: passageType,
-                passageWall: ptd,
+                passageWall: wall,
                 animType: open);
 
             CutScene(Get1D(pttI: GetPttPassage(
@@ -368,23 +368,23 @@ namespace Challenge_Maze
         }
         private void ScenePassageLockedOpening(string passageType, string passageWall)
         {
-            string ptd;
+            string wall;
 
             if (passageWall == keyStrForward)
             {
-                ptd = back;
+                wall = back;
             }
             else if (passageWall == keyStrRight)
             {
-                ptd = right;
+                wall = right;
             }
             else if (passageWall == keyStrLeft)
             {
-                ptd = left;
+                wall = left;
             }
             else
             {
-                ptd = passageWall;
+                wall = passageWall;
             }
 
             PlaySound(
@@ -393,7 +393,7 @@ namespace Challenge_Maze
 
             ShowAnimPassage(
                 passageType: passageType,
-                passageWall: ptd,
+                passageWall: wall,
                 animType: open);
 
             CutScene(Get1D(pttI: GetPttPassage(
@@ -575,7 +575,7 @@ namespace Challenge_Maze
 
                         ShowImage(
                             pBx: pBxSecret, 
-                            img: GetImg(pattern: ptdSecrets + @"\" +
+                            img: GetImg(path: ptdSecrets + @"\" +
                                     secretType + @"\" + 
                                     secretType + imgExt));
                     }
@@ -599,21 +599,21 @@ namespace Challenge_Maze
                     string passageTypeToAddStr = passesArry2[2];
                     string hiddenClosedOpenStatus = passesArry2[3];
 
-                    int ndxDirectionest = 0;
-                    int ndxPassageTypeest = 0;
+                    int ndxDirection = 0;
+                    int ndxPassageType = 0;
 
-                    if (directionToAddStr.ToUpper() == north.ToUpper()) { ndxDirectionest = idrNorth; ndxPassageTypeest = idrpassageTypeNorth; }
-                    if (directionToAddStr.ToUpper() == south.ToUpper()) { ndxDirectionest = idrSouth; ndxPassageTypeest = idrpassageTypeSouth; }
-                    if (directionToAddStr.ToUpper() == east.ToUpper()) { ndxDirectionest = idrEast; ndxPassageTypeest = idrpassageTypeEast; }
-                    if (directionToAddStr.ToUpper() == west.ToUpper()) { ndxDirectionest = idrWest; ndxPassageTypeest = idrpassageTypeWest; }
+                    if (directionToAddStr.ToUpper() == north.ToUpper()) { ndxDirection = idrNorth; ndxPassageType = idrpassageTypeNorth; }
+                    if (directionToAddStr.ToUpper() == south.ToUpper()) { ndxDirection = idrSouth; ndxPassageType = idrpassageTypeSouth; }
+                    if (directionToAddStr.ToUpper() == east.ToUpper()) { ndxDirection = idrEast; ndxPassageType = idrpassageTypeEast; }
+                    if (directionToAddStr.ToUpper() == west.ToUpper()) { ndxDirection = idrWest; ndxPassageType = idrpassageTypeWest; }
 
-                    Write1D(rowSubscript: ndxDirectionest, 
+                    Write1D(rowSubscript: ndxDirection, 
                         stringToWrite: hiddenClosedOpenStatus,
-                        GetStr_PttRoomOther(scuRmNumInMaze: ndxRoomToModify));
+                        GetStr_PttRoomOther(roomNum: ndxRoomToModify));
 
-                    Write1D(rowSubscript: ndxPassageTypeest, 
+                    Write1D(rowSubscript: ndxPassageType, 
                         stringToWrite: passageTypeToAddStr,
-                        GetStr_PttRoomOther(scuRmNumInMaze: ndxRoomToModify));
+                        GetStr_PttRoomOther(roomNum: ndxRoomToModify));
                 }
             }
         }
@@ -662,13 +662,13 @@ namespace Challenge_Maze
         private void RevealAssocSecrets(string pttPlayer)
         {
             string pttSecrets = GetStr_PttSecrets();
-            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
+            int playerRoomNum = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
 
             string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
 
             bool foundChal = false;
 
-            int NofSecOfPlayr0Foc = 0;
+            int NofSecretOfPlayerFound = 0;
 
             for (int i = 4; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
@@ -677,10 +677,10 @@ namespace Challenge_Maze
                     string[] ar = arraySecrets[i].Split('|');
                     foreach (var item in ar)
                     {
-                        if (pttPlayerO == Convert.ToInt16(item))
+                        if (playerRoomNum == Convert.ToInt16(item))
                         {
                             foundChal = true;
-                            NofSecOfPlayr0Foc = i - 4;
+                            NofSecretOfPlayerFound = i - 4;
                         }
                     }
                 }
@@ -689,35 +689,35 @@ namespace Challenge_Maze
             if (foundChal)
             {
                 //read pttSecrets for secret near line 4
-                string pttSecNear4 = Get1D(pttI: pttSecrets, idx: NofSecOfPlayr0Foc + 2);
+                string secretNear4 = Get1D(pttI: pttSecrets, idx: NofSecretOfPlayerFound + 2);
 
                 //read that secret's challenge line
-                string pttSecNear4Chl = GetStr_Secret_Challenges(pttSecNear4);
+                string secretNear4Challenges = GetStr_Secret_Challenges(secretNear4);
 
-                bool chalIsUnsolved = true;
+                bool allChallengesSolved = true;
 
-                string[] arSecNear4Chl = pttSecNear4Chl.Split('|');
+                string[] arSecNear4Chl = secretNear4Challenges.Split('|');
 
                 foreach (var item2 in arSecNear4Chl)
                 {
-                    string pttFoundChal = GetStr_PttRoomOther(scuRmNumInMaze: Convert.ToInt16(item2));
+                    string pttFoundChal = GetStr_PttRoomOther(roomNum: Convert.ToInt16(item2));
 
                     if (Get1D(pttI: pttFoundChal, idx: idrChallengeStatus).ToUpper() != solved.ToUpper())
                     {
-                        chalIsUnsolved = false;
+                        allChallengesSolved = false;
                     }
                 }
 
-                if (chalIsUnsolved)
+                if (allChallengesSolved)
                 {
                     //reveal secret
                     Write1D(
-                        rowSubscript: GetInt_Secret_NameIdx(secretName: pttSecNear4) + 3,
+                        rowSubscript: GetInt_Secret_NameIdx(secretName: secretNear4) + 3,
                         stringToWrite: revealed,
                         pttWriteTo: pttSecrets);
 
                     CutScene(Get1D(pttI: pttSecrets, 
-                        idx: GetInt_Secret_NameIdx(secretName: pttSecNear4) + 6));
+                        idx: GetInt_Secret_NameIdx(secretName: secretNear4) + 6));
                 }
             }
         }
@@ -733,7 +733,7 @@ namespace Challenge_Maze
 
         private void PlayRoomWithSecretPassageScene(string pttRoom)
         {
-            int orientationOfPlayer = Get1DInt(pttI: GetStr_PttPlayer(), idx: idpLocationNum);
+            int playerRoomNum = Get1DInt(pttI: GetStr_PttPlayer(), idx: idpLocationNum);
 
             List<string> lstSecsPssInEffect = new List<string>();
 
@@ -748,19 +748,19 @@ namespace Challenge_Maze
                 foreach (var item in ar)
                 {
 
-                    if (item.Split('~')[0] == orientationOfPlayer.ToString(
+                    if (item.Split('~')[0] == playerRoomNum.ToString(
                         provider: System.Globalization.CultureInfo.InvariantCulture))
                     {
                         //found a wall directive that matches orientation
                         //isolate out direction and passage status
 
-                        string pttSecPassagesDir_ = item.Split('~')[1];
+                        string passageDirection = item.Split('~')[1];
 
                         int ndxOfPass = 0;
-                        if (pttSecPassagesDir_.ToUpper() == north.ToUpper()) { ndxOfPass = idrNorth; }
-                        if (pttSecPassagesDir_.ToUpper() == south.ToUpper()) { ndxOfPass = idrSouth; }
-                        if (pttSecPassagesDir_.ToUpper() == east.ToUpper()) { ndxOfPass = idrEast; }
-                        if (pttSecPassagesDir_.ToUpper() == west.ToUpper()) { ndxOfPass = idrWest; }
+                        if (passageDirection.ToUpper() == north.ToUpper()) { ndxOfPass = idrNorth; }
+                        if (passageDirection.ToUpper() == south.ToUpper()) { ndxOfPass = idrSouth; }
+                        if (passageDirection.ToUpper() == east.ToUpper()) { ndxOfPass = idrEast; }
+                        if (passageDirection.ToUpper() == west.ToUpper()) { ndxOfPass = idrWest; }
 
                         if (lstSecsPssInEffect.Count >= 1)
                         {
@@ -802,9 +802,9 @@ namespace Challenge_Maze
             }
 
             //unlock room secret cutscene
-            string pttSecretsAndPasssagesThatUnlock = Get1D(pttI: pttRoom, idx: idrSctThatUnlocks);
+            string secretThatUnlocks = Get1D(pttI: pttRoom, idx: idrSctThatUnlocks);
 
-            if (pttSecretsAndPasssagesThatUnlock != "")
+            if (secretThatUnlocks != "")
             {
                 foreach (var secretType in GetLst_Secret_Names())
                 {
@@ -812,13 +812,13 @@ namespace Challenge_Maze
 
                     foreach (var item2 in lstSecsPssInEffect)
                     {
-                        if (pttSecretsAndPasssagesThatUnlock == item2)
+                        if (secretThatUnlocks == item2)
                         {
                             secretNotAdded = false;
                         }
                     }
 
-                    if (pttSecretsAndPasssagesThatUnlock == secretType && secretNotAdded)
+                    if (secretThatUnlocks == secretType && secretNotAdded)
                     {
                         //first check if a passage was unlocked
                         if (Get1D(pttI: pttRoom, idx: idrNorth).ToUpper() == locked.ToUpper() ||
@@ -846,7 +846,7 @@ namespace Challenge_Maze
         {
             string pttSecrets = GetStr_PttSecrets();
 
-            int pttPlayerO = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
+            int playerRoomNum = Get1DInt(pttI: pttPlayer, idx: idpLocationNum);
 
             string[] arraySecrets = ReadFileAllLines(path: pttSecrets);
 
@@ -857,7 +857,7 @@ namespace Challenge_Maze
                     string[] ar = arraySecrets[i].Split('|');
                     foreach (var item in ar)
                     {
-                        if (pttPlayerO == Convert.ToInt16(item))
+                        if (playerRoomNum == Convert.ToInt16(item))
                         {
                             int NofSecretOfPlayerFound = i - 4;
 
@@ -894,9 +894,9 @@ namespace Challenge_Maze
 
         private void WriteToSecretRecoveredFile(string pttRoom)
         {
-            var lsst = ReadFileAllLines(path: GetStr_PttSecretsRecovered()).ToList();
-            lsst.Add(Get1D(pttI: pttRoom, idx: idrSecretName));
-            WriteFileAllLines(path: GetStr_PttSecretsRecovered(), lines: lsst.ToArray());
+            var secretsRecovered = ReadFileAllLines(path: GetStr_PttSecretsRecovered()).ToList();
+            secretsRecovered.Add(Get1D(pttI: pttRoom, idx: idrSecretName));
+            WriteFileAllLines(path: GetStr_PttSecretsRecovered(), lines: secretsRecovered.ToArray());
         }
 
         private void SceneSecretFound(string pttRoom)

@@ -64,7 +64,7 @@ namespace Challenge_Maze
         /// Replace a substring, ignoring letter case.
         /// </summary> 
         /// <returns>a new string with the old substring replaced</returns>
-        public static string CaseInsenstiveReplace(
+        public static string CaseInsensitiveReplace(
             string originalString
             , string oldValue
             , string newValue)
@@ -90,7 +90,7 @@ namespace Challenge_Maze
 
         void Chalkboard(string text)
         {
-            lblChalkboard.Text = CaseInsenstiveReplace(text, newline, Environment.NewLine);
+            lblChalkboard.Text = CaseInsensitiveReplace(text, newline, Environment.NewLine);
             lblChalkboard.Visible = true;
             AdjustChalkboardPosition();
             lblChalkboard.Refresh();
@@ -98,7 +98,7 @@ namespace Challenge_Maze
 
         void Chalkboard(double timeInSeconds_, string text)
         {
-            lblChalkboard.Text = CaseInsenstiveReplace(text, newline, Environment.NewLine);
+            lblChalkboard.Text = CaseInsensitiveReplace(text, newline, Environment.NewLine);
             lblChalkboard.Visible = true;
             AdjustChalkboardPosition();
             lblChalkboard.Refresh();
@@ -121,7 +121,7 @@ namespace Challenge_Maze
 
         #region  Color Utility Methods
 
-        static Color GetColorFromFromArgb(int r, int g, int b)
+        static Color GetColorFromArgb(int r, int g, int b)
         {
             //Create Color given three 3 integers
             r = (byte)r;
@@ -245,12 +245,12 @@ namespace Challenge_Maze
             return resultStr;
         }
 
-        static Image[] GetImgArry(string[] pathsOfImagesWithTickMarksToLocationsLikeThis)
+        static Image[] GetImgArry(string[] imagePaths)
         {
             int ix = 0;
-            var arryAnimFrames = new Image[pathsOfImagesWithTickMarksToLocationsLikeThis.Length];
+            var arryAnimFrames = new Image[imagePaths.Length];
 
-            foreach (string nextFramePtd in pathsOfImagesWithTickMarksToLocationsLikeThis)
+            foreach (string nextFramePtd in imagePaths)
             {
                 arryAnimFrames[ix] = GetImg(nextFramePtd);
                 ix++;
@@ -515,13 +515,13 @@ namespace Challenge_Maze
                     // Get challenger name
                     facingChallenge = true;
 
-                    var whosePtt = Get1D(pttRoom, idrChallenger);
+                    var challengerName = Get1D(pttRoom, idrChallenger);
 
-                    if (whosePtt != "")
+                    if (challengerName != "")
                     {
                         // Show challenger
                         ShowImage(pBxChallenger, GetImg(ptdChallengers
-                            + "\\" + whosePtt + "\\" + whosePtt + imgExt));
+                            + "\\" + challengerName + "\\" + challengerName + imgExt));
                     }
 
                     Refresh();
@@ -564,10 +564,10 @@ namespace Challenge_Maze
 
                     #region if challenger
                     // if challenger
-                    if (whosePtt != "")
+                    if (challengerName != "")
                     {
                         // chalkboard messages
-                        strPttChlngr = GetStr_PttChallenger(whosePtt);
+                        strPttChlngr = GetStr_PttChallenger(challengerName);
                     }
                     #endregion
 
@@ -575,7 +575,7 @@ namespace Challenge_Maze
 
                     #region if challenger
                     // if challenger - more stuff from challenger
-                    if (whosePtt != "")
+                    if (challengerName != "")
                     {
                         // make challenger visible and play challengers intro info
                         CutScene(Get1D(strPttChlngr, idcSceneIntro));
@@ -584,7 +584,7 @@ namespace Challenge_Maze
                         Chalkboard((double)Get1DTimeFactored(strPttChlngr, idcTmeIntroChalkboard),
                             Get1D(strPttChlngr, idcIntroChalkboard));
 
-                        PlaySoundChallenger(whosePtt, intro
+                        PlaySoundChallenger(challengerName, intro
                             , Get1DTimeFactored(strPttChlngr, idcTmeIntroSound));
 
                         ShowAnimChallenger(intro);
