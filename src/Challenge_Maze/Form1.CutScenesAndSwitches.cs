@@ -106,13 +106,13 @@ namespace Challenge_Maze
             cutsceneRunning = true;
 
             // Read parts separated by delimiter.
-            string[] scenes = scene.Split(Convert.ToChar('|'));
+            string[] scenes = scene.Split('|');
             foreach (string s in scenes)
             {
                 // See if cut scene is recognized.
-                string sceneType = s.Split(Convert.ToChar('~'))[0].ToUpper();
+                string sceneType = s.Split('~')[0].ToUpper();
                 if (sceneType == "SOUND") { CutSceneSound(s, sceneType); }
-                if (sceneType == "CHALKBOARD") { Chalkboard(s.Split(Convert.ToChar('~'))[1]); }
+                if (sceneType == "CHALKBOARD") { Chalkboard(s.Split('~')[1]); }
                 if (sceneType == "CHALKBOARD-ERASE") { ChalkboardDelay(); }
                 if (sceneType == "GAME-TOP-ANIM" || sceneType == "SCENE-TOP-ANIM" || sceneType == "CHALLENGER-ANIM" || sceneType == "CHALLENGER-TOP-ANIM" || sceneType == "ROOM-ANIM" || sceneType == "ROOM-TOP-ANIM") { CutSceneAnim(s, sceneType); }
                 if (sceneType == "GAME-TOP-ANIM-DIRECTION" || sceneType == "SCENE-TOP-ANIM-DIRECTION" || sceneType == "CHALLENGER-ANIM-DIRECTION" || sceneType == "CHALLENGER-TOP-ANIM-DIRECTION" || sceneType == "ROOM-ANIM-DIRECTION" || sceneType == "ROOM-TOP-ANIM-DIRECTION") { CutSceneAnimDirection(s, sceneType); }
@@ -133,8 +133,8 @@ namespace Challenge_Maze
         {
             if ((Get1D(ptt, idrCutSceneStatus).ToUpper() == perpetual.ToUpper()) || (Get1D(ptt, idrCutSceneStatus).ToUpper() == once.ToUpper()))
             {
-                string firstPart = Get1D(ptt, idrCutScene).Split(Convert.ToChar('|'))[0];
-                string partType = firstPart.Split(Convert.ToChar('~'))[0];
+                string firstPart = Get1D(ptt, idrCutScene).Split('|')[0];
+                string partType = firstPart.Split('~')[0];
                 if (partType == "GAME-TOP-IMAGE" || partType == "SCENE-TOP-IMAGE" || partType == "CHALLENGER-IMAGE" || partType == "CHALLENGER-TOP-IMAGE" || partType == "ROOM-IMAGE" || partType == "ROOM-TOP-IMAGE") { CutSceneImage(firstPart, partType); }
                 if (partType == "ROOM-CLEAR") { ShowImageClear(pBxRoom); }
                 if (partType == "ROOM-TOP-CLEAR") { ShowImageClear(pBxRoomTop); }
@@ -147,14 +147,14 @@ namespace Challenge_Maze
 
         private void CutSceneSound(string cutScenePart, string partType)
         {
-            string cutSceneSoundPath = ptdData + "\\" + cutScenePart.Split(Convert.ToChar('~'))[1];
+            string cutSceneSoundPath = ptdData + "\\" + cutScenePart.Split('~')[1];
             if (partType == "SOUND")
                 PlaySound(0, cutSceneSoundPath);
         }
 
         private void CutSceneAnim(string cutScenePart, string partType)
         {
-            string cutSceneImageAnimPath = ptdData + "\\" + cutScenePart.Split(Convert.ToChar('~'))[1];
+            string cutSceneImageAnimPath = ptdData + "\\" + cutScenePart.Split('~')[1];
             if (partType == "GAME-TOP-ANIM") { ShowAnimCutScene(pBxGameTop, cutSceneImageAnimPath); }
             if (partType == "SCENE-TOP-ANIM") { ShowAnimCutScene(pBxSceneTop, cutSceneImageAnimPath); }
             if (partType == "CHALLENGER-ANIM") { ShowAnimCutScene(pBxChallenger, cutSceneImageAnimPath); }
@@ -165,8 +165,8 @@ namespace Challenge_Maze
 
         private void CutSceneAnimDirection(string cutScenePart, string partType)
         {
-            string cutSceneImageAnimDirectionPath = ptdData + "\\" + cutScenePart.Split(Convert.ToChar('~'))[1];
-            string movementDirectionPath = cutScenePart.Split(Convert.ToChar('~'))[2].ToUpper();
+            string cutSceneImageAnimDirectionPath = ptdData + "\\" + cutScenePart.Split('~')[1];
+            string movementDirectionPath = cutScenePart.Split('~')[2].ToUpper();
             if (partType == "GAME-TOP-ANIM-DIRECTION") { ShowAnimCutSceneDirectional(pBxGameTop, cutSceneImageAnimDirectionPath, movementDirectionPath); }
             if (partType == "SCENE-TOP-ANIM-DIRECTION") { ShowAnimCutSceneDirectional(pBxSceneTop, cutSceneImageAnimDirectionPath, movementDirectionPath); }
             if (partType == "CHALLENGER-ANIM-DIRECTION") { ShowAnimCutSceneDirectional(pBxChallenger, cutSceneImageAnimDirectionPath, movementDirectionPath); }
@@ -177,7 +177,7 @@ namespace Challenge_Maze
 
         private void CutSceneImage(string cutScenePart, string partType)
         {
-            string cutSceneImagePath = ptdData + "\\" + cutScenePart.Split(Convert.ToChar('~'))[1];
+            string cutSceneImagePath = ptdData + "\\" + cutScenePart.Split('~')[1];
             if (partType == "GAME-TOP-IMAGE") { ShowImgCutScene(pBxGameTop, cutSceneImagePath); }
             if (partType == "SCENE-TOP-IMAGE") { ShowImgCutScene(pBxSceneTop, cutSceneImagePath); }
             if (partType == "CHALLENGER-IMAGE") { ShowImgCutScene(pBxChallenger, cutSceneImagePath); }
@@ -193,7 +193,7 @@ namespace Challenge_Maze
             ShowRoom(1, GetStr_PttRoom(), GetStr_PttPlayer());
 
             // Run strings as commands based on exit and FinishStart position info.
-            string[] theFinishStartWay = Get1D(pttFinishStart, idfSceneEndPosition).Split(Convert.ToChar('|'));
+            string[] theFinishStartWay = Get1D(pttFinishStart, idfSceneEndPosition).Split('|');
             foreach (string finishStartInfo in theFinishStartWay)
             {
                 if (finishStartInfo.ToUpper() == "END") { CutScene(Get1D(pttFinishStart, idfSceneEnd)); }
@@ -261,7 +261,7 @@ namespace Challenge_Maze
             tempString = tempString.Substring(1);
             int secretTypesPossessed = 0;
 
-            string[] tempListSecrets = tempString.Split(Convert.ToChar('|'));
+            string[] tempListSecrets = tempString.Split('|');
             foreach (string y in tempListSecrets)
             {
                 if (GetInt_SecretsRecovered(y).ToString(CultureInfo.InvariantCulture) == GetStr_Secret_Num(y)) { secretTypesPossessed += 1; }

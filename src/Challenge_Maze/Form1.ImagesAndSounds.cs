@@ -221,11 +221,10 @@ namespace Challenge_Maze
 
         private void PlaySoundChallenger(string challengerName, string sndType, int tmeWait)
         {
-            int i = tmeWait;
             string filePath = ptdChallengers + "\\" +
                challengerName + "\\" +
                challengerName + " " + sndType + sndExt;
-            PlaySound(i, filePath);
+            PlaySound(tmeWait, filePath);
         }
 
         private void ShowAnimChallenger(string animType)

@@ -10,10 +10,7 @@ namespace Challenge_Maze
         private Color GetColor_Nested(string line, int position, int lineNumber)
         {
             if (line.Length <= 4)
-                line = '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                line = "||||";
 
             if(line.Split('|')[position] == "")
                 if (position == nestedFontColorPos)
@@ -24,15 +21,12 @@ namespace Challenge_Maze
                     else
                         return this.BackColor;
 
-            int[] rgb;
-
             try
             {
-                int[] row = new int[] {
+                int[] rgb = new int[] {
                     Convert.ToInt16(line.Split('|')[position].Split('~')[0]),
                     Convert.ToInt16(line.Split('|')[position].Split('~')[1]),
                     Convert.ToInt16(line.Split('|')[position].Split('~')[2]) };
-                rgb = row;
 
                 return GetColorFromArgb(rgb[0], rgb[1], rgb[2]);
             }
@@ -71,10 +65,7 @@ namespace Challenge_Maze
         private FontStyle GetFontStyle_Nested(string line, int position, int lineNumber, string ptt)
         {
             if (line.Length <= 4)
-                line = '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                line = "||||";
 
 
             if (line.Split('|')[position].ToUpper() == "Bold".ToUpper())
@@ -109,10 +100,7 @@ namespace Challenge_Maze
         private float GetFontSize_Nested(string line, int position, int lineNumber, string ptt)
         {
             if (line.Length <= 4)
-                line = '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture) +
-                       '|'.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                line = "||||";
 
             if (line.Split('|')[position] == "")
                 return 17;

@@ -409,7 +409,7 @@ namespace Challenge_Maze
         {
             if (line.Length <= 4)
             {
-                line = "|" + "|" + "|" + "|";
+                line = "||||";
             }
             //Don't put | in a font name, because the line is split on it.
             if (line.Split('|')[position] == "")

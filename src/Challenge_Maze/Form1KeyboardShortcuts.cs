@@ -119,7 +119,7 @@ namespace Challenge_Maze
 
             if (roomNum != "" && (roomNum == Get1D(pttFinishStart, idfExitHigh) ||
                 roomNum == Get1D(pttFinishStart, idfExitMed) || roomNum == Get1D(pttFinishStart, idfExitLow))){
-                Chalkboard((double)Get1DTimeFactored(pttFinishStart, idfTmeCbdFoundExit),
+                Chalkboard(Get1DTimeFactored(pttFinishStart, idfTmeCbdFoundExit),
                     Get1D(pttFinishStart, idfFoundExit));
                 Ending(roomNum);}
             else{

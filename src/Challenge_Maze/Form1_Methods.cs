@@ -112,7 +112,7 @@ namespace Challenge_Maze
 
         void ChalkboardDelay()
         {
-            Chalkboard((double)Get1DTimeFactored(pttScoring, idsTmeCbdErase), "");
+            Chalkboard(Get1DTimeFactored(pttScoring, idsTmeCbdErase), "");
         }
         #endregion
 
@@ -235,8 +235,7 @@ namespace Challenge_Maze
 
             for (int i = 0; i < arryStr.Length; i++)
             {
-                var current = arryStr[i];
-                resultStr += current + antiDelimiter;
+                resultStr += arryStr[i] + antiDelimiter;
             }
 
             // remove the extra delimiter added by the loop
@@ -581,7 +580,7 @@ namespace Challenge_Maze
                         CutScene(Get1D(strPttChlngr, idcSceneIntro));
 
                         // chalkboard
-                        Chalkboard((double)Get1DTimeFactored(strPttChlngr, idcTmeIntroChalkboard),
+                        Chalkboard(Get1DTimeFactored(strPttChlngr, idcTmeIntroChalkboard),
                             Get1D(strPttChlngr, idcIntroChalkboard));
 
                         PlaySoundChallenger(challengerName, intro
@@ -999,7 +998,7 @@ namespace Challenge_Maze
             , string pttRoom)
         {
 
-            if (direction.ToUpper().ToUpper() == north.ToUpper())
+            if (direction.ToUpper() == north.ToUpper())
             {
                 // D1 Layout - PrepPssages
 

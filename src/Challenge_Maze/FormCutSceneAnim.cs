@@ -14,11 +14,11 @@ namespace Challenge_Maze
             string pre = Get1D(meta, 8);
             string post = Get1D(meta, 11);
             Image preFrm = Properties.Resources.clear;
-            if(pre.ToUpper() != "".ToUpper()){
+            if(pre != ""){
                 preFrm = GetImg(ptdData + "\\" + pre);}
             for (int i = 0;i < frameNum; i++){
                 ShowAnim_Core(pBx, animImgArry, frameTime);}
-            if(pre.ToUpper() != "".ToUpper()){
+            if(pre != ""){
                 ShowImage(pBx, preFrm);
                 Wait(frameTime);}
             if(post.ToUpper() == yes.ToUpper()){
