@@ -1000,8 +1000,6 @@ namespace Challenge_Maze
 
             if (direction.ToUpper() == north.ToUpper())
             {
-                // D1 Layout - PrepPssages
-
                 /* NORTH doesn't change because it's directly IN FRONT of Player
                  * because it is in the center "VIEW" channel */
                 SetPassageBackImage(northPassage, north, pttRoom);
@@ -1019,7 +1017,6 @@ namespace Challenge_Maze
 
             if (direction.ToUpper() == east.ToUpper())
             {
-                // D2
                 SetPassageBackImage(eastPassage, east, pttRoom);
                 SetPassageRightImage(southPassage, south, pttRoom);
                 SetPassageLeftImage(northPassage, north, pttRoom);
@@ -1027,7 +1024,6 @@ namespace Challenge_Maze
 
             if (direction.ToUpper() == west.ToUpper())
             {
-                // D3
                 SetPassageBackImage(westPassage, west, pttRoom);
                 SetPassageRightImage(northPassage, north, pttRoom);
                 SetPassageLeftImage(southPassage, south, pttRoom);
@@ -1035,7 +1031,6 @@ namespace Challenge_Maze
 
             if (direction.ToUpper() == south.ToUpper())
             {
-                // D4
                 SetPassageBackImage(southPassage, south, pttRoom);
                 SetPassageRightImage(westPassage, west, pttRoom);
                 SetPassageLeftImage(eastPassage, east, pttRoom);
@@ -1409,7 +1404,7 @@ namespace Challenge_Maze
 
         void SetChestRearLeft(string chestInfo, string directional, string pttRoom)
         {
-            // D2: get chest room type 
+            // get chest room type 
             var chesttypeindex = GetInt_ChestTypeIndex(directional);
 
             //get the number stored for the room type
@@ -1449,7 +1444,7 @@ namespace Challenge_Maze
 
         void SetChestRearRight(string chestInfo, string directional, string pttRoom)
         {
-            // D2: get chest room type 
+            // get chest room type 
             var chesttypeindex = GetInt_ChestTypeIndex(directional);
 
             //get the number stored for the room type
@@ -1489,7 +1484,7 @@ namespace Challenge_Maze
 
         void SetChestFrontRight(string chestInfo, string directional, string pttRoom)
         {
-            // D2: get chest room type 
+            // get chest room type 
             var chesttypeindex = GetInt_ChestTypeIndex(directional);
 
             //get the number stored for the room type
@@ -1529,7 +1524,7 @@ namespace Challenge_Maze
 
         void SetChestFrontLeft(string chestInfo, string directional, string pttRoom)
         {
-            // D2: get chest room type 
+            // get chest room type 
             var chesttypeindex = GetInt_ChestTypeIndex(directional);
 
             //get the number stored for the room type
