@@ -18,10 +18,10 @@ namespace Challenge_Maze
                 pathI: ptdData + @"\" + Get1D(pttI: pttScoring, idx: idsSndCbdMathOperationPoints),
                 fileName: Get1D(pttI: pttScoring, idx: idsSndCbdMathOperationPoints));
 
-            double iHoldTimeInSeconds = Get1DTimeFactored(pttI: pttScoring, idsTmeCbdScoreFactor);
+            double holdTimeInMilliseconds = Get1DTimeFactored(pttI: pttScoring, idsTmeCbdScoreFactor);
 
             Chalkboard(
-                timeInSeconds_: iHoldTimeInSeconds, 
+                timeInMilliseconds_: holdTimeInMilliseconds, 
                 text: Get1D(pttI: pttScoring, idsCbdScore_) +
                                 AddCommas(GetInt32_Score().ToString(
                                     provider: System.Globalization.CultureInfo.InvariantCulture)) +
@@ -147,7 +147,7 @@ namespace Challenge_Maze
             ChalkboardAppearanceMathOperations();
 
             Chalkboard(
-                timeInSeconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
+                timeInMilliseconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
                 text: Get1D(pttI: pttScoring, idx: idsCbdyou_found_a_new_room_));
 
             SceneChest_TypeTotal(1, GetInt_RoomPoints());
@@ -201,7 +201,7 @@ namespace Challenge_Maze
 
                     ChalkboardAppearanceMathOperations();
                     Chalkboard(
-                        timeInSeconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
+                        timeInMilliseconds_: Get1DTimeFactored(pttI: pttScoring, idx: idsTmeCbdScoreFactor),
                         text: Get1D(pttI: pttScoring, idx: idsCbd_chest__) + contents);
                     SceneChest_TypeTotal(chestContentTypeAmt, chestContentsPoints);
                     ChalkboardAppearanceNormal();
@@ -739,7 +739,7 @@ namespace Challenge_Maze
 
             string[] arraySecrets = ReadFileAllLines(path: GetStr_PttSecrets());
 
-            bool foundPassage = true;
+            bool lineNotAdded = true;
 
             for (int i = 1; i <= arraySecrets.Length - linesOfSecretsFileEndPart; i += secretTypeIncrement)
             {
@@ -770,11 +770,11 @@ namespace Challenge_Maze
                             {
                                 if (arraySecrets[i] == item2)
                                 {
-                                    foundPassage = false;
+                                    lineNotAdded = false;
                                 }
                             }
 
-                            if (foundPassage)
+                            if (lineNotAdded)
                             {
                                 // The passage on which the scene relys on is open
                                 // you add the secret line to the list that
@@ -785,7 +785,7 @@ namespace Challenge_Maze
                                 }
                             }
 
-                            foundPassage = true;
+                            lineNotAdded = true;
                         }
                         else
                         {
@@ -920,10 +920,10 @@ namespace Challenge_Maze
 
         private void ShowAnimSecret(string secretName)
         {
-            string pttPathToAnimSct = ptdSecrets + @"\" + secretName + @"\Exhibit";
+            string ptdPathToAnimSct = ptdSecrets + @"\" + secretName + @"\Exhibit";
             ShowAnim(pBxSecret, 
-                pttPathToAnimSct,
-                GetImgArry(GetAnimPaths(pttPathToAnimSct)));
+                ptdPathToAnimSct,
+                GetImgArry(GetAnimPaths(ptdPathToAnimSct)));
         }
 
         private static string GetStr_PttSecretsRecovered()

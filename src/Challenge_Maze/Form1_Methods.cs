@@ -96,13 +96,13 @@ namespace Challenge_Maze
             lblChalkboard.Refresh();
         }
 
-        void Chalkboard(double timeInSeconds_, string text)
+        void Chalkboard(double timeInMilliseconds_, string text)
         {
             lblChalkboard.Text = CaseInsensitiveReplace(text, newline, Environment.NewLine);
             lblChalkboard.Visible = true;
             AdjustChalkboardPosition();
             lblChalkboard.Refresh();
-            Wait(timeInSeconds_);
+            Wait(timeInMilliseconds_);
         }
 
         void ChalkboardClear()
